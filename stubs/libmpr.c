@@ -1,0 +1,1 @@
+int WNetCloseEnum(void *h){return 0;}

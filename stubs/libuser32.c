@@ -1,0 +1,1 @@
+int SendMessage(void){return 0;}
