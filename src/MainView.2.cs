@@ -586,7 +586,7 @@ namespace NessusFilter
                 {
                     // The grid columns are cleared before rebinding so columns from an earlier
                     // data source are regenerated from the current table.
-                    dataview_results = dTableReportItem.AsDataView();
+                    dataview_results = new DataView(dTableReportItem);
                     dataGridView1.Columns.Clear();
                     dataGridView1.DataSource = dataview_results;
                     if (dTableReportItem.Rows != null && dTableReportItem.Rows.Count > 0)
@@ -634,7 +634,7 @@ namespace NessusFilter
                             stNotSuccessfullyLoaded.Append(Path.GetFileName(fileEntry) + " | ");
                         }
                     }
-                    dataview_results = dTableReportItem.AsDataView();
+                    dataview_results = new DataView(dTableReportItem);
                     dataGridView1.Columns.Clear();
                     dataGridView1.DataSource = dataview_results;
                     if (dTableReportItem.Rows != null && dTableReportItem.Rows.Count > 0)
@@ -709,7 +709,7 @@ namespace NessusFilter
                 // the updated table.
                 dataview_results = null;
                 dp.Dump_GetWindows2_Output_after_parsing(openFileDialog1.FileName, dTableReportItem);
-                dataview_results = dTableReportItem.AsDataView();
+                dataview_results = new DataView(dTableReportItem);
                 dataGridView1.Columns.Clear();
                 dataGridView1.DataSource = dataview_results;
                 if (dTableReportItem.Rows != null && dTableReportItem.Rows.Count > 0)
@@ -793,7 +793,7 @@ namespace NessusFilter
                 this.dataGridView1.DataSource = null;
                 DumpParser dp = new DumpParser();
                 dp.parsePcapFile(openFileDialog1.FileName, this.dTableReportItem);
-                dataview_results = dTableReportItem.AsDataView();
+                dataview_results = new DataView(dTableReportItem);
                 dataGridView1.Columns.Clear();
                 dataGridView1.DataSource = dataview_results;
                 this.DoFinishLoading();

@@ -121,7 +121,7 @@ namespace NessusFilter
                 // Each loader passes the same shared dTableReportItem, so new results are added to
                 // rows that are already loaded. The view is rebuilt afterwards so the grid picks
                 // up the new rows.
-                dataview_results = dTableReportItem.AsDataView();           
+                dataview_results = new DataView(dTableReportItem);           
                 // The old columns are cleared before the grid is rebound. This lets the grid
                 // regenerate its columns from the table schema.
                 dataGridView1.Columns.Clear();
@@ -146,7 +146,7 @@ namespace NessusFilter
                 OpenvasParser OVparser = new OpenvasParser();
                 OVparser.LoadXMLFile(filepath, dTableReportItem, hostsStatistics_table, null, parser_options);
 
-                dataview_results = dTableReportItem.AsDataView();
+                dataview_results = new DataView(dTableReportItem);
                 dataGridView1.Columns.Clear();
                 dataGridView1.DataSource = dataview_results;
 
@@ -159,7 +159,7 @@ namespace NessusFilter
                 return 1;
             }
             }
-        int loadNiktoXMLFile(string XMLFileName)
+        int loadNiktoXMLFile(string XMLFileName, BackgroundWorker worker = null)
         {
             int function_return = 0;
             _pg = new ProgressBar();
@@ -173,10 +173,10 @@ namespace NessusFilter
             // The worker does the parsing while the modal progress dialog blocks here. The code
             // below runs only after the dialog closes, so the grid is rebound with the finished
             // table.
-            backgroundWorker_ProgressBar_Nmap.RunWorkerAsync(XMLFileName);
+            (worker ?? backgroundWorker_ProgressBar_Nmap).RunWorkerAsync(XMLFileName);
             _pg.ShowDialog();
 
-            dataview_results = dTableReportItem.AsDataView();
+            dataview_results = new DataView(dTableReportItem);
             dataGridView1.Columns.Clear();
             dataGridView1.DataSource = dataview_results;
             // The title and the finishing steps are updated only when rows were loaded. An empty
@@ -198,7 +198,7 @@ namespace NessusFilter
 
             // A parse error found by the worker is reported only after the dialog closes. The
             // method returns 1 even if some rows were loaded.
-            if (nmapFileLoadingError != 0)
+            if (nmapFileLoadingError != 0 || nessusFileLoadingError != 0)
             {
                 MessageBox.Show("File not completely loaded - Bad file type ?\n");
                 function_return = 1;
@@ -215,7 +215,7 @@ namespace NessusFilter
                 DirbusterParser dirbusterparser = new DirbusterParser();
                 dirbusterparser.loadDirbusterXMLFile(filepath, dTableReportItem, hostsStatistics_table, null, parser_options);
 
-                dataview_results = dTableReportItem.AsDataView();
+                dataview_results = new DataView(dTableReportItem);
                 dataGridView1.Columns.Clear();
                 dataGridView1.DataSource = dataview_results;
 
@@ -235,7 +235,7 @@ namespace NessusFilter
                 DirbusterParser dirbusterparser = new DirbusterParser();
                 dirbusterparser.LoadTextFile(filepath, dTableReportItem, hostsStatistics_table, null, parser_options);
 
-                dataview_results = dTableReportItem.AsDataView();
+                dataview_results = new DataView(dTableReportItem);
                 dataGridView1.Columns.Clear();
                 dataGridView1.DataSource = dataview_results;
 
@@ -256,7 +256,7 @@ namespace NessusFilter
                 NiktoParser nkparser = new NiktoParser();
                 nkparser.LoadXMLFile(filepath, dTableReportItem, hostsStatistics_table, null, parser_options);
 
-                dataview_results = dTableReportItem.AsDataView();
+                dataview_results = new DataView(dTableReportItem);
                 dataGridView1.Columns.Clear();
                 dataGridView1.DataSource = dataview_results;
 
@@ -283,7 +283,7 @@ namespace NessusFilter
                 // result leaves the current view unchanged.
                 if (importCSVFindOutput(openFileDialog_loadNessusFile.FileName) <= 0)
                 {
-                    dataview_results = dTableReportItem.AsDataView();
+                    dataview_results = new DataView(dTableReportItem);
                     dataGridView1.Columns.Clear();
                     dataGridView1.DataSource = dataview_results;
                     if (dTableReportItem.Rows != null && dTableReportItem.Rows.Count > 0)
@@ -401,7 +401,7 @@ namespace NessusFilter
             {
                 if (importRobocopyOutput(openFileDialog_loadNessusFile.FileName) <= 0)
                 {
-                    dataview_results = dTableReportItem.AsDataView();
+                    dataview_results = new DataView(dTableReportItem);
                     dataGridView1.Columns.Clear();
                     dataGridView1.DataSource = dataview_results;
                     if (dTableReportItem.Rows != null && dTableReportItem.Rows.Count > 0)
@@ -521,7 +521,7 @@ namespace NessusFilter
             {
                 if (importOpenvpnlogsOutput(openFileDialog_loadNessusFile.FileName) <= 0)
                 {
-                    dataview_results = dTableReportItem.AsDataView();
+                    dataview_results = new DataView(dTableReportItem);
                     dataGridView1.Columns.Clear();
                     dataGridView1.DataSource = dataview_results;
                     if (dTableReportItem.Rows != null && dTableReportItem.Rows.Count > 0)

@@ -11,11 +11,339 @@ using System.Data;
 using System.Linq;
 using System.ComponentModel;
 using Microsoft.Win32;
+using System.Text.RegularExpressions;
 
 namespace NessusFilter
 {
     public partial class MainView : Form
     {
+        #region Main part: state, constructor and the shared loading and filtering steps
+
+        DataTable dTableReportItem = new DataTable();
+        DataTable hostsStatistics_table = new DataTable();
+        DataView dataview_results;
+        List<string> parser_options = new List<string>();
+        ArrayList textViewFormsArray = new ArrayList();
+        ArrayList hostViewFormsArray = new ArrayList();
+        ProgressBar _pg;
+        int maxLengthOfTitleString = 200;
+        int nmapFileLoadingError = 0;
+        int nessusFileLoadingError = 0;
+        string lastDirectoryPath = "";
+        ArrayList IPList = new ArrayList();
+
+        // The "do not load" plugin IDs are kept under the column they are compared with, so the
+        // Nessus parser skips them on the next load.
+        List<string> pluginsIDNotToAddOnLoadFile = new List<string>();
+        Dictionary<string, List<string>> nessus_DoNotLoadFilters_dict = new Dictionary<string, List<string>>();
+
+        public string separatorOption = "|";
+        public string SMBuserLoginOption = "";
+        public string SMBuserPasswordOption = "";
+        public bool SMBuseLocalUser_b = true;
+        public bool SMBusesuppliedCredentials_b = false;
+        public bool SMBaskForLogin_and_password_b = false;
+        public bool SMBuseNullSession_b = false;
+
+        string config_GenerateLinksFileName = Properties.Settings.Default.GenerateLinks_ConfigFileName;
+        string config_PluginsParserRegexpFileName = Properties.Settings.Default.PluginsParserRegexp_ConfigFileName;
+        string userAppNessusViewerSubDirectoryName = Properties.Settings.Default.UserApplicationSubdirectory;
+
+        Dictionary<string, string> service_and_KnwonPort_list = new Dictionary<string, string>
+        {
+            { "www", "80,443,8000,8080,8443,8888" },
+            { "oracle_tnslsnr", "1521,1526" },
+            { "mssql", "1433,1434" },
+            { "ms-sql", "1433,1434" },
+            { "mysql", "3306" },
+            { "cifs", "139,445" },
+            { "epmap", "135" },
+            { "smb", "139,445" },
+            { "microsoft-ds", "445" }
+        };
+
+        Dictionary<string, string> service_and_howToTest = new Dictionary<string, string>
+        {
+            { "www", "Browse each URL, then scan it with nikto -h <url> and look for hidden directories." },
+            { "oracle_tnslsnr", "Query the listener (tnscmd10g version -h <ip>) and guess the SIDs and default accounts." },
+            { "mssql", "Try the sa account and default passwords with a SQL client on <ip>:<port>." },
+            { "ms-sql", "Try the sa account and default passwords with a SQL client on <ip>:<port>." },
+            { "mysql", "Try root with an empty password: mysql -h <ip> -P <port> -u root" },
+            { "cifs", "List the shares with a null session: smbclient -L //<ip> -N" },
+            { "epmap", "List the RPC endpoints: rpcdump.py <ip>" },
+            { "smb", "List the shares with a null session: smbclient -L //<ip> -N" },
+            { "microsoft-ds", "List the shares with a null session: smbclient -L //<ip> -N" }
+        };
+
+        // Filter presets: terms for the plugin output box.
+        string[] interrestingFiles = { "password", "passwd", "login", "credential", ".kdbx", ".pem", ".key", ".ovpn", ".rdp", "web.config", "unattend.xml", ".ps1", ".vbs" };
+        string[] officeFiles = { ".doc", ".docx", ".xls", ".xlsx", ".ppt", ".pptx", ".pdf", ".odt", ".ods", ".rtf" };
+        string[] imgFiles = { ".jpg", ".jpeg", ".png", ".gif", ".bmp", ".tif", ".tiff", ".svg" };
+        string[] videoFiles = { ".avi", ".mp4", ".mkv", ".mov", ".wmv", ".mpg", ".mpeg", ".flv" };
+        string[] musicFiles = { ".mp3", ".wav", ".wma", ".flac", ".ogg", ".aac", ".m4a" };
+        string[] encryptedFiles = { ".gpg", ".pgp", ".asc", ".p12", ".pfx", ".tc", ".hc", ".7z", ".zip", ".rar" };
+        string[] backupFiles = { ".bak", ".backup", ".old", ".save", ".bkf", ".tib", ".vhd", ".vhdx", ".sql", ".dump" };
+        string[] executableFiles = { ".exe", ".msi", ".bat", ".cmd", ".com", ".dll", ".scr", ".jar" };
+        // Exclusion terms: the default Windows shares.
+        string[] knownSharesDirectories = { "!ADMIN$", "!IPC$", "!C$", "!D$", "!print$", "!SYSVOL", "!NETLOGON" };
+
+        // Each filter box and the column it filters.
+        Dictionary<string, TextBox> filterTextBoxes_byColumn;
+
+        public MainView()
+        {
+            InitializeComponent();
+
+            NessusParser columnsSource = new NessusParser();
+            foreach (string columnName in columnsSource.columnsName)
+            {
+                dTableReportItem.Columns.Add(columnName);
+            }
+            hostsStatistics_table.Columns.Add("HostIP");
+            hostsStatistics_table.PrimaryKey = new DataColumn[] { hostsStatistics_table.Columns["HostIP"] };
+            foreach (string columnName in columnsSource.hostsStatistics_columnsName)
+            {
+                hostsStatistics_table.Columns.Add(columnName);
+            }
+
+            nessus_DoNotLoadFilters_dict.Add("pluginID", pluginsIDNotToAddOnLoadFile);
+            filterTextBoxes_byColumn = new Dictionary<string, TextBox>
+            {
+                { "pluginID", filterPluginID_textBox },
+                { "pluginName", filterPlugin_textBox },
+                { "HostIP", filterHost_textBox },
+                { "Port", filterPort_textBox },
+                { "Service", filterService_textBox },
+                { "operating-system", filterOS_textBox },
+                { "HostName", filterHostName_textBox },
+                { "plugin_output", filterPluginOutput_textBox }
+            };
+            toolStripComboBox_BIGFILE.SelectedIndex = 0;
+
+            dataview_results = new DataView(dTableReportItem);
+            dataGridView1.DataSource = dataview_results;
+        }
+
+        public void ShowTextView(TextView textView)
+        {
+            textViewFormsArray.Add(textView);
+            textView.parentMainView = this;
+            textView.Show();
+        }
+
+        public void ShowHostView(HostView hostView)
+        {
+            hostViewFormsArray.Add(hostView);
+            hostView.Show();
+        }
+
+        /// <summary>
+        /// Shows the rows of dTableReportItem that pass every non-empty filter box. A box holds
+        /// comma-separated terms; a term matches when the column contains it, case aside, and '*'
+        /// stands for any run of characters. A term starting with '!' excludes what it matches. A
+        /// row passes a box when it matches one of its plain terms (if the box has any) and none of
+        /// its '!' terms. The filtered rows go into a table of their own, bound once to the grid,
+        /// so the grid keeps its columns and headers while the filters change.
+        /// </summary>
+        private void doFilter()
+        {
+            List<KeyValuePair<string, Regex[]>> includes = new List<KeyValuePair<string, Regex[]>>();
+            List<KeyValuePair<string, Regex[]>> excludes = new List<KeyValuePair<string, Regex[]>>();
+            foreach (KeyValuePair<string, TextBox> filterBox in filterTextBoxes_byColumn)
+            {
+                string[] terms = filterBox.Value.Text.Split(',').Select(term => term.Trim()).Where(term => term.Length > 0 && term != "!").ToArray();
+                Regex[] plainTerms = terms.Where(term => !term.StartsWith("!")).Select(term => filterTermToRegex(term)).ToArray();
+                Regex[] notTerms = terms.Where(term => term.StartsWith("!")).Select(term => filterTermToRegex(term.Substring(1))).ToArray();
+                if (plainTerms.Length > 0)
+                {
+                    includes.Add(new KeyValuePair<string, Regex[]>(filterBox.Key, plainTerms));
+                }
+                if (notTerms.Length > 0)
+                {
+                    excludes.Add(new KeyValuePair<string, Regex[]>(filterBox.Key, notTerms));
+                }
+            }
+
+            DataTable filteredTable = (dataview_results != null && dataview_results.Table != dTableReportItem) ? dataview_results.Table : dTableReportItem.Clone();
+            filteredTable.BeginLoadData();
+            filteredTable.Clear();
+            foreach (DataRow row in dTableReportItem.Rows)
+            {
+                if (includes.All(box => box.Value.Any(term => term.IsMatch(row[box.Key].ToString())))
+                    && !excludes.Any(box => box.Value.Any(term => term.IsMatch(row[box.Key].ToString()))))
+                {
+                    filteredTable.ImportRow(row);
+                }
+            }
+            filteredTable.EndLoadData();
+
+            dataview_results = filteredTable.DefaultView;
+            if (dataGridView1.DataSource != dataview_results)
+            {
+                dataGridView1.DataSource = dataview_results;
+            }
+            foreach (string columnName in checkedListBox1.Items)
+            {
+                if (dataGridView1.Columns.Contains(columnName))
+                {
+                    dataGridView1.Columns[columnName].Visible = checkedListBox1.CheckedItems.Contains(columnName);
+                }
+            }
+        }
+
+        private static Regex filterTermToRegex(string term)
+        {
+            return new Regex(Regex.Escape(term).Replace("\\*", ".*"), RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        }
+
+        private void filter_textBox_TextChanged(object sender, EventArgs e)
+        {
+            doFilter();
+        }
+
+        private void checkedListBox1_ItemCheck(object sender, ItemCheckEventArgs e)
+        {
+            string columnName = checkedListBox1.Items[e.Index].ToString();
+            if (dataGridView1.Columns.Contains(columnName))
+            {
+                dataGridView1.Columns[columnName].Visible = (e.NewValue == CheckState.Checked);
+            }
+        }
+
+        /// <summary>
+        /// Shows the current row's description, plugin output, host:port (service) and host name
+        /// in the panes under the grid.
+        /// </summary>
+        private void dataGridView1_CurrentCellChanged(object sender, EventArgs e)
+        {
+            if (dataGridView1.CurrentRow == null || !dataGridView1.Columns.Contains("HostIP"))
+            {
+                return;
+            }
+            int rowIndex = dataGridView1.CurrentRow.Index;
+            richTextBox_NessusDescription.Text = dataGridView1["description", rowIndex].Value?.ToString();
+            richTextBox_NessusPluginOutput.Text = dataGridView1["plugin_output", rowIndex].Value?.ToString();
+            textBox_HostInfo.Text = dataGridView1["HostIP", rowIndex].Value + ":" + dataGridView1["Port", rowIndex].Value + " (" + dataGridView1["Service", rowIndex].Value + ")";
+            textBox_HostName.Text = dataGridView1["HostName", rowIndex].Value?.ToString();
+        }
+
+        /// <summary>
+        /// Final steps of every load: the host list, the column list, the filter boxes' suggestions
+        /// and the filtered view.
+        /// </summary>
+        private void DoFinishLoading()
+        {
+            IPList = new ArrayList(dTableReportItem.AsEnumerable().Select(row => row["HostIP"].ToString()).Where(ip => ip.Length > 0).Distinct().ToArray());
+            DoCheckBoxList();
+            foreach (KeyValuePair<string, TextBox> filterBox in filterTextBoxes_byColumn)
+            {
+                filterBox.Value.AutoCompleteCustomSource.Clear();
+                filterBox.Value.AutoCompleteCustomSource.AddRange(dTableReportItem.AsEnumerable().Select(row => row[filterBox.Key].ToString()).Where(value => value.Length > 0).Distinct().ToArray());
+            }
+            doFilter();
+        }
+
+        private void ClearAutoCompleteLists()
+        {
+            foreach (TextBox filterBox in filterTextBoxes_byColumn.Values)
+            {
+                filterBox.AutoCompleteCustomSource.Clear();
+            }
+        }
+
+        /// <summary>
+        /// Resets the loading state after each file. The big-file search text and its mode serve
+        /// one file's load; the ping-scan flags stay until their menu removes them, so they apply
+        /// to every file of one multi-file load.
+        /// </summary>
+        private void clearLoadingVariables()
+        {
+            nmapFileLoadingError = 0;
+            nessusFileLoadingError = 0;
+            if (_pg != null)
+            {
+                _pg.Dispose();
+                _pg = null;
+            }
+            parser_options.RemoveAll(option => option != "load_all_ip_up" && option != "do_not_load_if_reason_is_reset");
+        }
+
+        private int openNessusXmlFile(String filePath)
+        {
+            return loadNiktoXMLFile(filePath, backgroundWorker_ProgressBar_Nessus);
+        }
+
+        private void openNessusNmapReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            openNessusOrNmapReport_multiselect();
+        }
+
+        private void openNessusOrNmapReport_multiselect()
+        {
+            OpenFileDialog openFileDialog_reports = new OpenFileDialog();
+            openFileDialog_reports.Filter = "Reports (*.nessus;*.xml;*.txt;*.csv;*.log)|*.nessus;*.xml;*.txt;*.csv;*.log|All files (*.*)|*.*";
+            openFileDialog_reports.Multiselect = true;
+            openFileDialog_reports.InitialDirectory = lastDirectoryPath;
+            if (openFileDialog_reports.ShowDialog() == DialogResult.OK)
+            {
+                openReportsFromPaths(openFileDialog_reports.FileNames);
+            }
+        }
+
+        /// <summary>
+        /// The search text and its mode (Contains or Regexp) are typed in the menu before the
+        /// files are chosen; each matching line becomes a row.
+        /// </summary>
+        private void openFiles_multiselect_BIGFILES()
+        {
+            OpenFileDialog openFileDialog_bigFiles = new OpenFileDialog();
+            openFileDialog_bigFiles.Filter = "Text files (*.txt;*.log)|*.txt;*.log";
+            openFileDialog_bigFiles.Multiselect = true;
+            openFileDialog_bigFiles.InitialDirectory = lastDirectoryPath;
+            if (openFileDialog_bigFiles.ShowDialog() == DialogResult.OK)
+            {
+                openReportsFromPaths_BIGFILE(openFileDialog_bigFiles.FileNames);
+            }
+        }
+
+        private void openPluginOutputInTextView()
+        {
+            int rowIndex = dataGridView1.CurrentRow.Index;
+            TextView textView = new TextView();
+            textView.SetTextViewVariables(
+                dataGridView1["HostIP", rowIndex].Value.ToString(),
+                dataGridView1["HostName", rowIndex].Value.ToString(),
+                dataGridView1["Port", rowIndex].Value.ToString(),
+                dataGridView1["Service", rowIndex].Value.ToString(),
+                dataGridView1["operating-system", rowIndex].Value.ToString(),
+                dataGridView1["pluginID", rowIndex].Value.ToString(),
+                dataGridView1["pluginName", rowIndex].Value.ToString(),
+                SMBuserLoginOption,
+                SMBuserPasswordOption);
+            textView.SetTextViewTitle(textBox_HostInfo.Text + " - " + dataGridView1["pluginName", rowIndex].Value);
+            textView.SetTextViewText(dataGridView1["plugin_output", rowIndex].Value.ToString());
+            ShowTextView(textView);
+        }
+
+        /// <summary>
+        /// Adds the rows of a table saved by saveTableToNessieFile to the report table.
+        /// </summary>
+        private void loadTableFromNessieXmlFile(String filePath)
+        {
+            DataTable savedTable = new DataTable();
+            savedTable.ReadXml(filePath);
+            foreach (DataRow row in savedTable.Rows)
+            {
+                dTableReportItem.ImportRow(row);
+            }
+            dataview_results = new DataView(dTableReportItem);
+            dataGridView1.Columns.Clear();
+            dataGridView1.DataSource = dataview_results;
+            DoFinishLoading();
+        }
+
+        #endregion
+
         private void openReportsFromPaths(String[] allfiles)
         {
             int retorno = 0;
@@ -180,7 +508,7 @@ namespace NessusFilter
                             parser_options.Add("Contains");
                         }
                     }
-                    if (openTextFile(filePath) == 0)
+                    if (loadNiktoXMLFile(filePath) == 0)
                     {
                         return 0;
                     }
@@ -266,7 +594,7 @@ namespace NessusFilter
                 ZapParser zp = new ZapParser();
                 if (zp.isZapXMLFile(filePath))
                 {
-                    if (openZapXmlFile(filePath) == 0)
+                    if (loadNiktoXMLFile(filePath) == 0)
                     {
                         return 0;
                     }
@@ -275,7 +603,7 @@ namespace NessusFilter
                 CrackmapexecParser cp = new CrackmapexecParser();
                 if (cp.isCrackmapExecTextFile(filePath))
                 {
-                    if (openCrackmapexecTextFile(filePath) == 0)
+                    if (loadNiktoXMLFile(filePath) == 0)
                     {
                         return 0;
                     }
@@ -284,7 +612,7 @@ namespace NessusFilter
                 NmapParser nmp = new NmapParser();
                 if (nmp.isNmapXMLFile(filePath))
                 {
-                    if (openNmapXmlFile(filePath) == 0)
+                    if (loadNiktoXMLFile(filePath) == 0)
                     {
                         return 0;
                     }
@@ -294,7 +622,7 @@ namespace NessusFilter
                 DumpParser dump = new DumpParser();
                 if (dump.isDumpParserFile(filePath))
                 {
-                    if (openTextFile(filePath) == 0)
+                    if (loadNiktoXMLFile(filePath) == 0)
                     {
                         return 0;
                     }
@@ -336,12 +664,12 @@ namespace NessusFilter
                     System.Console.WriteLine(e.ToString());
                 }
 
-                if (openZapXmlFile(filePath) == 0)
+                if (loadNiktoXMLFile(filePath) == 0)
                 {
                     return 0;
                 }
 
-                if (openNmapXmlFile(filePath) == 0)
+                if (loadNiktoXMLFile(filePath) == 0)
                 {
                     return 0;
                 }

@@ -23,7 +23,7 @@ namespace NessusFilter
         /// Column names that filter keys are checked against. A filter key missing from this list
         /// is ignored, so a new report column must be added here before it can be filtered on.
         /// </summary>
-        private string[] columnsName = {"pluginID",
+        internal string[] columnsName = {"pluginID",
         "pluginName",
         "HostIP",
         "Port",
@@ -50,7 +50,7 @@ namespace NessusFilter
         /// The only statistics columns that may create a new host row. Any other column name is
         /// rejected when the host is not yet in the table.
         /// </summary>
-        private string[] hostsStatistics_columnsName = { 
+        internal string[] hostsStatistics_columnsName = { 
             "hostOS",
             "hostOpenPorts",
             "hostNumberOfOpenPorts",
