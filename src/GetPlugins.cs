@@ -17,10 +17,6 @@ namespace NessusFilter
             plugins.Columns.Add("pluginFor");
             plugins.Columns.Add("viewer_pluginName");
 
-            // The caller joins the folder with a Windows separator. On Linux that backslash would
-            // be part of the folder name, so it is turned into the local separator.
-            dir = dir.Replace('\\', Path.DirectorySeparatorChar);
-
             // A missing folder simply means no plugins.
             if (!Directory.Exists(dir))
                 return plugins;

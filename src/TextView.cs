@@ -350,6 +350,8 @@ namespace NessusFilter
                     mnu1.Size = new System.Drawing.Size(152, 22);
                     mnu1.Text = row["viewer_pluginName"].ToString();
                     mnu1.Click += new EventHandler(userPluginToolStripMenuItem_Click);
+                    // The menu is hidden until it holds a plugin.
+                    pluginsToolStripMenuItem.Visible = true;
                     pluginsToolStripMenuItem.DropDownItems.AddRange(
                                                                                 new System.Windows.Forms.ToolStripItem[] {
 																		   mnu1});
