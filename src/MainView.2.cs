@@ -939,12 +939,12 @@ namespace NessusFilter
 
         private void showAllPluginsOutputsForThisHostToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            showAllPluginsOutputs("hostIP");
+            showAllPluginsOutputs("HostIP");
         }
 
         private void showAllPluginsOutputsForThisPluginNameToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            showAllPluginsOutputs("PluginName");
+            showAllPluginsOutputs("pluginName");
         }
 
         private void showAllPluginsOutputsForThisPluginIDToolStripMenuItem1_Click(object sender, EventArgs e)

@@ -303,6 +303,8 @@ namespace NessusFilter
             if (openFileDialog_bigFiles.ShowDialog() == DialogResult.OK)
             {
                 openReportsFromPaths_BIGFILE(openFileDialog_bigFiles.FileNames);
+                // The search text serves this load only; later text reports load whole.
+                bigTextFiles_inputString.Text = "";
             }
         }
 
@@ -1081,11 +1083,11 @@ namespace NessusFilter
                 tv.smbUserPassword = SMBuserPasswordOption;
                 tv.parentMainView = this;
                 tv.Text = linksType + " Links (" + linksList.Count.ToString() + ")";
+                StringBuilder linksToAddOnTextView = new StringBuilder();
                 if (shouldConnectWithSMBCredBeforeOpeningLink)
                 {
-                    tv.SetTextViewText("### Warning - All SMB sessions with corresponding host will be closed  when clicking on a link !!! ### \n");
+                    linksToAddOnTextView.AppendLine("### Warning - All SMB sessions with corresponding host will be closed  when clicking on a link !!! ### ");
                 }
-                StringBuilder linksToAddOnTextView = new StringBuilder();
                 foreach (string link in linksList)
                 {
                     // Empty or null links are skipped, so no blank lines appear in the view.
@@ -1293,7 +1295,7 @@ namespace NessusFilter
                 Dictionary<string, List<string>> hostIPS_ports = new Dictionary<string, List<string>>();
                 foreach (string ip in hostIPS.ToArray())
                 {
-                    var res = dataview_results.ToTable().AsEnumerable().Where(p => p.Field<object>("HostIP") == (object)ip).OrderBy(p => p.Field<object>("Port")).Select(p => p.Field<object>("Port").ToString()).Distinct();
+                    var res = dataview_results.ToTable().AsEnumerable().Where(p => p.Field<object>("HostIP").Equals(ip)).OrderBy(p => p.Field<object>("Port")).Select(p => p.Field<object>("Port").ToString()).Distinct();
                     hostIPS_ports.Add(ip, res.ToList());
                 }
                 foreach (KeyValuePair<string, List<string>> i_p in hostIPS_ports)
