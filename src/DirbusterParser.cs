@@ -126,10 +126,6 @@ namespace NessusFilter
 
                 using (System.Xml.XmlReader reader = System.Xml.XmlReader.Create(new System.IO.StringReader(xml), xmlReaderSettings))
                 {
-                    // Moves to the first Result; the loop's first Read then goes past it, so that
-                    // element's attributes never reach the output.
-                    reader.ReadToFollowing("Result");
-
                     while (reader.Read())
                     {
                         try

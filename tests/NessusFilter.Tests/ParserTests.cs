@@ -143,6 +143,7 @@ namespace NessusFilter.Tests
 
             DataRow row = rows.Rows.Cast<DataRow>().Single();
             Assert.Equal(new[] { "40000", "Dirbuster Web Scan (XML)", "10.0.0.12", "N/A (DirbusterXML)", "www" }, row.ItemArray.Take(5).Select(v => v.ToString()));
+            Assert.StartsWith("/ (200)", row["plugin_output"].ToString());
             Assert.Contains("/admin/ (403)", row["plugin_output"].ToString());
             Assert.Contains("/index.php (200)", row["plugin_output"].ToString());
         }
