@@ -172,7 +172,7 @@ namespace NessusFilter
                                     reportItemRow["HostName"] = currentHostName;
                                     reportItemRow["Port"] = currentPort;
                                     reportItemRow["Service"] = currentServiceName;
-                                    reportItemRow["description"] = "CurrentPluginName";
+                                    reportItemRow["description"] = currentPluginName;
                                     reportItemRow["solution"] = "";
                                     reportItemRow["risk_factor"] = "";
                                     reportItemRow["severity"] = "";
@@ -287,7 +287,7 @@ namespace NessusFilter
                                     reportItemRow["HostName"] = currentHostName;
                                     reportItemRow["Port"] = currentPort;
                                     reportItemRow["Service"] = currentServiceName;
-                                    reportItemRow["description"] = "CurrentPluginName";
+                                    reportItemRow["description"] = currentPluginName;
                                     reportItemRow["solution"] = "";
                                     reportItemRow["risk_factor"] = "";
                                     reportItemRow["severity"] = "";

@@ -268,29 +268,7 @@ namespace NessusFilter
                             // There was already a previous instance: process the data
                             else
                             {
-                                DataRow reportItemRow = dTableReportItem.NewRow();
-                                ip = hostname;
-                                reportItemRow["HostIP"] = ip;
-                                reportItemRow["Port"] = port;
-                                reportItemRow["Service"] = "www";
-                                reportItemRow["HostName"] = hostname;
-                                reportItemRow["description"] = "Dirbuster - " + dirbusterType;
-                                reportItemRow["solution"] = "";
-                                reportItemRow["risk_factor"] = "";
-                                reportItemRow["severity"] = "";
-                                reportItemRow["PluginID"] = 50000;
-                                reportItemRow["pluginName"] = dirbusterType;
-                                reportItemRow["plugin_output"] = dirbusterType + "\n" + dirbusterPluginOutput.ToString();
-
-                                if (reportItemRow["pluginName"].ToString().Length > 0 &&
-                                        !ip.Equals("") &&
-                                        !ip.Equals("N/A") &&
-                                        !ip.Equals("") &&
-                                        dTableReportItem.Rows.IndexOf(reportItemRow) < 0)
-                                    dTableReportItem.Rows.Add(reportItemRow);
-
-                                reportItemRow = null;
-                                dirbusterPluginOutput = new StringBuilder();
+                                AddPendingSection();
                             }
 
                             // Update variable
@@ -299,6 +277,36 @@ namespace NessusFilter
                         // Found URL
                         else if (line.StartsWith("/"))
                             dirbusterPluginOutput.Append(dirbusterServiceType + url + "/" + line + "\n");
+                    }
+                    // The last section has no header after it.
+                    AddPendingSection();
+
+                    // Adds the row of the section read so far, and starts the next one.
+                    void AddPendingSection()
+                    {
+                        DataRow reportItemRow = dTableReportItem.NewRow();
+                        ip = hostname;
+                        reportItemRow["HostIP"] = ip;
+                        reportItemRow["Port"] = port;
+                        reportItemRow["Service"] = "www";
+                        reportItemRow["HostName"] = hostname;
+                        reportItemRow["description"] = "Dirbuster - " + dirbusterType;
+                        reportItemRow["solution"] = "";
+                        reportItemRow["risk_factor"] = "";
+                        reportItemRow["severity"] = "";
+                        reportItemRow["PluginID"] = 50000;
+                        reportItemRow["pluginName"] = dirbusterType;
+                        reportItemRow["plugin_output"] = dirbusterType + "\n" + dirbusterPluginOutput.ToString();
+
+                        if (reportItemRow["pluginName"].ToString().Length > 0 &&
+                                !ip.Equals("") &&
+                                !ip.Equals("N/A") &&
+                                !ip.Equals("") &&
+                                dTableReportItem.Rows.IndexOf(reportItemRow) < 0)
+                            dTableReportItem.Rows.Add(reportItemRow);
+
+                        reportItemRow = null;
+                        dirbusterPluginOutput = new StringBuilder();
                     }
                 }
             }

@@ -140,9 +140,9 @@ namespace NessusFilter
 
         private void closeAllOpenFormsToolStripMenuItem_DropDownOpening(object sender, EventArgs e)
         {
+            closeAllOpenFormsToolStripMenuItem.DropDownItems.Clear();
             if (textViewFormsArray.Count > 0)
             {
-                closeAllOpenFormsToolStripMenuItem.DropDownItems.Clear();
                 foreach (TextView textview in textViewFormsArray)
                 {
                     if (textview.Name.Length > 0)
@@ -152,6 +152,7 @@ namespace NessusFilter
                         currentItem.Name = (textview.Name) + "MenuItem";
                         currentItem.Size = new System.Drawing.Size(152, 22);
                         currentItem.Text = "TextView - " + textview.Text;
+                        currentItem.Tag = textview;
                         currentItem.Click += new System.EventHandler(closeViewFromDynamicCloseAllOpenFormsToolStripMenuItem_Click);
                         this.closeAllOpenFormsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { currentItem });
 
@@ -159,11 +160,16 @@ namespace NessusFilter
                 }
 
             }
+            else
+            {
+                // An empty submenu would never open again.
+                closeAllOpenFormsToolStripMenuItem.DropDownItems.Add(noOpenedTextViewToolStripMenuItem);
+            }
         }
 
         private void closeViewFromDynamicCloseAllOpenFormsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Windows.Forms.MessageBox.Show("should close");
+            ((TextView)((ToolStripMenuItem)sender).Tag).Close();
         }
 
         #endregion

@@ -43,8 +43,8 @@ namespace NessusFilter
 
 
         /// <summary>
-        /// Values are written as they are, with no quoting or escaping. A field that contains a
-        /// comma or a newline will shift the columns in the output file.
+        /// Values are written in double quotes, with inner quotes doubled, so a field that contains
+        /// a comma or a newline keeps its column.
         /// </summary>
         public void CreateCSVFile(DataTable dt, string strFilePath)
         {
@@ -74,7 +74,7 @@ namespace NessusFilter
                     // column count.
                     if (!Convert.IsDBNull(dr[i]))
                     {
-                        sw.Write(dr[i].ToString());
+                        sw.Write("\"" + dr[i].ToString().Replace("\"", "\"\"") + "\"");
                     }
                     if (i < iColCount - 1)
                     {
@@ -106,6 +106,10 @@ namespace NessusFilter
             // Rows with a null HostIP are dropped before Distinct, so each IP appears once.
             var ipListResult = dataview_results.ToTable().AsEnumerable().Where(p => p.Field<string>("HostIP") != null).Select(p => p.Field<string>("HostIP").ToString()).Distinct();
             ipList.AddRange(ipListResult.ToArray());
+            TextView textView = new TextView();
+            textView.SetTextViewTitle("Riskier IP list");
+            textView.SetTextViewText(string.Join(Environment.NewLine, ipList.ToArray()));
+            ShowTextView(textView);
         }
 
 
@@ -234,6 +238,27 @@ namespace NessusFilter
             {
                 DirbusterParser dirbusterparser = new DirbusterParser();
                 dirbusterparser.LoadTextFile(filepath, dTableReportItem, hostsStatistics_table, null, parser_options);
+
+                dataview_results = new DataView(dTableReportItem);
+                dataGridView1.Columns.Clear();
+                dataGridView1.DataSource = dataview_results;
+
+                DoFinishLoading();
+                return 0;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString());
+            }
+            return 1;
+        }
+
+        int openCrackmapexecTextFile(string filepath)
+        {
+            try
+            {
+                CrackmapexecParser crackmapexecparser = new CrackmapexecParser();
+                crackmapexecparser.loadTextFile(filepath, dTableReportItem, hostsStatistics_table, null, parser_options);
 
                 dataview_results = new DataView(dTableReportItem);
                 dataGridView1.Columns.Clear();

@@ -110,7 +110,7 @@ namespace NessusFilter
                 {
                     foreach (String port in kvp.Value)
                     {
-                        if (port.Contains("443"))
+                        if (port == "443")
                         {
                             combine_RiskHostIpPort_SB.AppendLine("https://" + kvp.Key);
                         }
@@ -143,10 +143,10 @@ namespace NessusFilter
         {
             try { 
                 // Distinct() on HostIP, plugin, risk and severity together means a plugin reported
-                // several times on the same host counts once. A null pluginName, risk_factor or
-                // severity throws on ToString() and lands in the catch.
+                // several times on the same host counts once. An empty pluginName, risk_factor or
+                // severity (rows of other reports) reads as "".
                 var distinctPluginNameList = dataview_results.ToTable().AsEnumerable().Where(p => p.Field<string>("HostIP") != null)
-                        .Select(p => new {HostIP=p.Field<string>("HostIP").ToString(), PluginName=p.Field<string>("pluginName").ToString(), RiskFactor=p.Field<string>("risk_factor").ToString(), Severity=p.Field<string>("severity").ToString() } ).Distinct();
+                        .Select(p => new {HostIP=p.Field<string>("HostIP").ToString(), PluginName=p["pluginName"].ToString(), RiskFactor=p["risk_factor"].ToString(), Severity=p["severity"].ToString() } ).Distinct();
 
                 StringBuilder combine_RiskPluginNameIP_SB = new StringBuilder();
 
@@ -283,7 +283,7 @@ namespace NessusFilter
             try
             {
                 var distinctPluginNameList = dataview_results.ToTable().AsEnumerable().Where(p => p.Field<string>("HostIP") != null)
-                        .Select(p => new { HostIP = p.Field<string>("HostIP").ToString(), PluginName = p.Field<string>("pluginName").ToString(), RiskFactor = p.Field<string>("risk_factor").ToString(), Severity = p.Field<string>("severity").ToString() }).Distinct();
+                        .Select(p => new { HostIP = p.Field<string>("HostIP").ToString(), PluginName = p["pluginName"].ToString(), RiskFactor = p["risk_factor"].ToString(), Severity = p["severity"].ToString() }).Distinct();
 
                 StringBuilder combine_RiskPluginNameIP_SB = new StringBuilder();
                 List<string> ips_List = new List<string>();

@@ -66,11 +66,11 @@ namespace NessusFilter {
 					// for each ip 
 					foreach (var port in ipport.Value) {
 						// take the ports
-						if (port.Contains("443")) {
+						if (port == "443") {
 							tb.AppendLine("https://" + ipport.Key);
 						} else if (port == "80") {
-							// Port 80 is the http default and is left off the URL; every other
-							// port is written out after a colon.
+							// Ports 443 and 80 are the defaults and are left off the URL; every
+							// other port is written out after a colon.
 							tb.AppendLine("http://" + ipport.Key);
 						} else {
 							tb.AppendLine("http://" + ipport.Key + ":" + port);

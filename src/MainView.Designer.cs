@@ -118,6 +118,7 @@ namespace NessusFilter
         private System.Windows.Forms.ToolStripMenuItem closeAllHostViewToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem closeAllOpenFormsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem noOpenedViewToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem noOpenedTextViewToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpENToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpFRToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem aboutNessusViewerToolStripMenuItem;
@@ -326,6 +327,7 @@ namespace NessusFilter
             this.closeAllHostViewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.closeAllOpenFormsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.noOpenedViewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.noOpenedTextViewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpENToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpFRToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutNessusViewerToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -1249,11 +1251,19 @@ namespace NessusFilter
             // 
             // closeAllOpenFormsToolStripMenuItem
             // 
+            this.closeAllOpenFormsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.noOpenedTextViewToolStripMenuItem});
             this.closeAllOpenFormsToolStripMenuItem.Name = "closeAllOpenFormsToolStripMenuItem";
             this.closeAllOpenFormsToolStripMenuItem.Size = new System.Drawing.Size(300, 22);
             this.closeAllOpenFormsToolStripMenuItem.Text = "Close all views";
             this.closeAllOpenFormsToolStripMenuItem.Click += new System.EventHandler(this.closeAllOpenFormsToolStripMenuItem_Click);
             this.closeAllOpenFormsToolStripMenuItem.DropDownOpening += new System.EventHandler(this.closeAllOpenFormsToolStripMenuItem_DropDownOpening);
+            // 
+            // noOpenedTextViewToolStripMenuItem
+            // 
+            this.noOpenedTextViewToolStripMenuItem.Name = "noOpenedTextViewToolStripMenuItem";
+            this.noOpenedTextViewToolStripMenuItem.Size = new System.Drawing.Size(300, 22);
+            this.noOpenedTextViewToolStripMenuItem.Text = "No opened text view";
             // 
             // helpToolStripMenuItem
             // 

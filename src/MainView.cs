@@ -127,6 +127,7 @@ namespace NessusFilter
         public void ShowTextView(TextView textView)
         {
             textViewFormsArray.Add(textView);
+            textView.FormClosed += (sender, e) => textViewFormsArray.Remove(textView);
             textView.parentMainView = this;
             textView.Show();
         }
@@ -134,6 +135,7 @@ namespace NessusFilter
         public void ShowHostView(HostView hostView)
         {
             hostViewFormsArray.Add(hostView);
+            hostView.FormClosed += (sender, e) => hostViewFormsArray.Remove(hostView);
             hostView.Show();
         }
 
@@ -605,7 +607,7 @@ namespace NessusFilter
                 CrackmapexecParser cp = new CrackmapexecParser();
                 if (cp.isCrackmapExecTextFile(filePath))
                 {
-                    if (loadNiktoXMLFile(filePath) == 0)
+                    if (openCrackmapexecTextFile(filePath) == 0)
                     {
                         return 0;
                     }
@@ -1373,6 +1375,10 @@ namespace NessusFilter
                 {
                     IPList.Clear();
                 }
+                foreach (TextBox filterBox in filterTextBoxes_byColumn.Values)
+                {
+                    filterBox.Text = "";
+                }
                 doFilter();
                 ClearAutoCompleteLists();
                 this.richTextBox_NessusDescription.Text = "";
@@ -1410,18 +1416,19 @@ namespace NessusFilter
         private void closeAllOpenFormsToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
-            foreach (object textViewForm in textViewFormsArray)
+            foreach (object textViewForm in textViewFormsArray.ToArray())
             {
                 ((TextView)textViewForm).Close();
             }
 
 
-            foreach (object hostViewForm in hostViewFormsArray)
+            foreach (object hostViewForm in hostViewFormsArray.ToArray())
             {
                 ((HostView)hostViewForm).Close();
             }
 
-            // The lists are emptied only here. Closing the forms alone leaves them registered.
+            // A view leaves its list when it closes; a view shown outside ShowTextView is
+            // dropped here.
             textViewFormsArray.Clear();
             hostViewFormsArray.Clear();
 
@@ -1429,7 +1436,7 @@ namespace NessusFilter
 
         private void closeAllTextViewToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            foreach (object textViewForm in textViewFormsArray)
+            foreach (object textViewForm in textViewFormsArray.ToArray())
             {
                 ((TextView)textViewForm).Close();
             }
@@ -1437,7 +1444,7 @@ namespace NessusFilter
 
         private void closeAllHostViewToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            foreach (object hostViewForm in hostViewFormsArray)
+            foreach (object hostViewForm in hostViewFormsArray.ToArray())
             {
                 ((HostView)hostViewForm).Close();
             }

@@ -733,6 +733,9 @@ namespace NessusFilter
 
                         if (xmlReportItemTree != null)
                         {
+                            // Moves past the ReportItem start tag, as for HostProperties, so that
+                            // the loop sees its first child too.
+                            xmlReportItemTree.Read();
                             while (xmlReportItemTree.Read())
                             {
                                 string nodeName = null;

@@ -114,7 +114,7 @@ namespace NessusFilter
             {
                 // returnValue is overwritten on each iteration, so only the result of the last
                 // matching cancellation decides whether to go on.
-                if (item.StartsWith(ip)) {
+                if (item == ip || item.StartsWith(ip + "\\")) {
                     returnValue = DeleteSMBConnection(item);
                 }
             }

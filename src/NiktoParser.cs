@@ -218,7 +218,7 @@ namespace NessusFilter
                                         description = description + tmpStr;
 								    break;
 
-            				    case "url":
+            				    case "uri":
                                     String tmpStr1 = reader.ReadString();
                                     if (tmpStr1.Length > 0)
                                         plugin_output = plugin_output + System.Environment.NewLine + "URI:" + tmpStr1 + System.Environment.NewLine;

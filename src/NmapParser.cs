@@ -217,11 +217,12 @@ namespace NessusFilter
                                                 osNav.MoveToFirstChild();
                                                 do
                                                 {
-                                                    // When there are several osmatch elements, the last
-                                                    // one wins.
+                                                    // Nmap lists the osmatch elements best first, so the
+                                                    // first one is kept.
                                                     if (osNav.Name.Equals("osmatch"))
                                                     {
                                                         strHostOs = osNav.GetAttribute("name", "");
+                                                        break;
                                                     }
                                                 }
                                                 while (osNav.MoveToNext());

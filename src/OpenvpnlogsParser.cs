@@ -47,11 +47,12 @@ namespace NessusFilter
                     {
                         Line = sr.ReadLine();
 
-                        // Every group but the last is lazy and ends at a single space, so the
-                        // first five space-separated tokens fill month, day, time, device and
-                        // message ID, and the rest of the line becomes the description. A line
-                        // with fewer than five spaces gives no match and adds no row.
-                        Regex regex_accesTime = new Regex(@"^(?<accessMonth>.*?) (?<accessDay>.*?) (?<accessTime>.*?) (?<device>.*?) (?<messageID>.*?) (?<messageDescription>.*)$");
+                        // Every group but the last is lazy and ends at a run of spaces (syslog
+                        // pads days 1-9 with a second one), so the first five tokens fill month,
+                        // day, time, device and message ID, and the rest of the line becomes the
+                        // description. A line with fewer than five tokens gives no match and adds
+                        // no row.
+                        Regex regex_accesTime = new Regex(@"^(?<accessMonth>.*?) +(?<accessDay>.*?) +(?<accessTime>.*?) +(?<device>.*?) +(?<messageID>.*?) +(?<messageDescription>.*)$");
 
                         MatchCollection Matches_accesTime = regex_accesTime.Matches(Line);
 

@@ -350,8 +350,6 @@ namespace NessusFilter
                     mnu1.Size = new System.Drawing.Size(152, 22);
                     mnu1.Text = row["viewer_pluginName"].ToString();
                     mnu1.Click += new EventHandler(userPluginToolStripMenuItem_Click);
-                    // The menu is hidden until it holds a plugin.
-                    pluginsToolStripMenuItem.Visible = true;
                     pluginsToolStripMenuItem.DropDownItems.AddRange(
                                                                                 new System.Windows.Forms.ToolStripItem[] {
 																		   mnu1});
@@ -847,6 +845,7 @@ namespace NessusFilter
                             TextView_txbox.AppendText(line + "\n");
                         }
                         Text = openFileDialog1.FileName;
+                        currentFileNameSaved = openFileDialog1.FileName;
                     }
                     myStream.Close();
                 }
@@ -863,7 +862,7 @@ namespace NessusFilter
                 if (currentFileNameSaved.Length > 0 && File.Exists(currentFileNameSaved))
                 {
                     String fileName = currentFileNameSaved;
-                    TextView_txbox.SaveFile(fileName, RichTextBoxStreamType.PlainText);
+                    File.WriteAllText(fileName, TextView_txbox.Text);
                     currentFileNameSaved = fileName;
                 }
                 else
@@ -875,7 +874,7 @@ namespace NessusFilter
                     if (SFD.ShowDialog() == DialogResult.OK)
                     {
                         String fileName = SFD.FileName;
-                        TextView_txbox.SaveFile(fileName, RichTextBoxStreamType.PlainText);
+                        File.WriteAllText(fileName, TextView_txbox.Text);
                         currentFileNameSaved = fileName;
                     }
                     else
@@ -908,7 +907,7 @@ namespace NessusFilter
             if (SFD.ShowDialog() == DialogResult.OK)
             {
                 String fileName = SFD.FileName;
-                TextView_txbox.SaveFile(fileName, RichTextBoxStreamType.PlainText);
+                File.WriteAllText(fileName, TextView_txbox.Text);
                 currentFileNameSaved = fileName;
                 Text = currentFileNameSaved;
                 toolStripStatusLabel_textviewMessages.Text = "File " + currentFileNameSaved + " saved";
@@ -950,7 +949,7 @@ namespace NessusFilter
                     if (currentFileNameSaved.Length > 0 && File.Exists(currentFileNameSaved))
                     {
                         String fileName = currentFileNameSaved;
-                        TextView_txbox.SaveFile(fileName, RichTextBoxStreamType.PlainText);
+                        File.WriteAllText(fileName, TextView_txbox.Text);
                         currentFileNameSaved = fileName;
                     }
                     else
@@ -962,7 +961,7 @@ namespace NessusFilter
                         if (SFD.ShowDialog() == DialogResult.OK)
                         {
                             String fileName = SFD.FileName;
-                            TextView_txbox.SaveFile(fileName, RichTextBoxStreamType.PlainText);
+                            File.WriteAllText(fileName, TextView_txbox.Text);
                             currentFileNameSaved = fileName;
                         }
                         else

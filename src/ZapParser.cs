@@ -144,14 +144,14 @@ namespace NessusFilter
                     //                          <param/>
                     //                      </instance>
                     navigator.MoveToFirstChild();
-                    string siteName = navigator.GetAttribute("name", "");
-                    string ip = navigator.GetAttribute("host", "");
-                    string port = navigator.GetAttribute("port", "");
-                    String ssl = navigator.GetAttribute("ssl", "");
 
                     do
                     {
                         curHost += 1;
+                        string siteName = navigator.GetAttribute("name", "");
+                        string ip = navigator.GetAttribute("host", "");
+                        string port = navigator.GetAttribute("port", "");
+                        String ssl = navigator.GetAttribute("ssl", "");
 
                         // Each loop level clones its navigator so moving inside a child leaves the
                         // outer position ready for MoveToNext.
@@ -175,12 +175,13 @@ namespace NessusFilter
                                 String currentPluginName = "";
                                 String currentPluginOutput = "";
                                 String currentPluginSeverity = "";
-                                String currentPluginSolution = "";
+                                // ZAP writes the solution after the instances, where the rows are written.
+                                String currentPluginSolution = navigator_alert.SelectSingleNode("solution")?.Value ?? "";
                                 ArrayList currentPortsOopenPortsArrayList = new ArrayList();
 
                                 // The fields of an alert are read in document order; a row is
                                 // written at "instances", so only fields coming before it, such as
-                                // name and desc, reach that row, and a solution after it does not.
+                                // name and desc, reach that row; the solution is read above.
                                 do
                                 {
                                     // <pluginid>10020</pluginid>

@@ -110,6 +110,7 @@ namespace NessusFilter.Tests
         [InlineData("generatePatchListToolStripMenuItem_Click", "192.168.56.10 | MS09-001")]
         [InlineData("listOfUniqPluginNamesByCriticalityToolStripMenuItem1_Click", "Critical Risk Plugins Names\n- MS09-001: Microsoft Windows SMB Vulnerabilities Remote Code Execution (1)\n")]
         [InlineData("listOfPluginNamesAndIpListByCriticalityCSVToolStripMenuItem_Click", "None|Microsoft Windows SMB Shares Enumeration|1|192.168.56.10\n")]
+        [InlineData("generateRiskierIPListToolStripMenuItem_Click_1", "192.168.56.10\n192.168.56.20")]
         public void Job10_ListsFromTheFilteredRows(string handler, string expected)
         {
             using (Session s = Loaded())
@@ -121,6 +122,36 @@ namespace NessusFilter.Tests
                 Assert.DoesNotContain("10.1.2.3", s.LastText);
                 Assert.DoesNotContain("1521", s.LastText);
                 Assert.DoesNotContain("oracle", s.LastText, StringComparison.OrdinalIgnoreCase);
+            }
+        }
+
+        [Theory]
+        [InlineData("listOfUniqPluginNamesByCriticalityToolStripMenuItem1_Click", "Critical Risk Plugins Names\n- MS09-001: Microsoft Windows SMB Vulnerabilities Remote Code Execution (1)\n")]
+        [InlineData("listOfPluginNamesAndIpListByCriticalityCSVToolStripMenuItem_Click", "Critical|MS09-001: Microsoft Windows SMB Vulnerabilities Remote Code Execution|1|192.168.56.10\n")]
+        public void Job10_PluginNamesByCriticality_BesideRowsWithoutRisk(string handler, string expected)
+        {
+            using (Session s = Loaded())
+            {
+                s.Load(TS.Sample("nmap.xml"));
+                s.Click(handler);
+                Assert.Contains(expected, s.LastText);
+            }
+        }
+
+        [Theory]
+        [InlineData("checkHTTPsToolStripMenuItem_Click")]
+        [InlineData("generateLinksquickToolStripMenuItem_Click")]
+        public void Job11_WebLinks_OnlyPort443IsLeftOffTheUrl(string handler)
+        {
+            string report = TS.Write(TS.TempDir(), "web.nessus", "<?xml version=\"1.0\" ?><NessusClientData_v2><Report name=\"web\"><ReportHost name=\"10.0.0.5\">"
+                + "<ReportItem port=\"8443\" svc_name=\"www\" severity=\"0\" pluginID=\"10107\" pluginName=\"HTTP\"><plugin_output>x</plugin_output></ReportItem>"
+                + "<ReportItem port=\"443\" svc_name=\"www\" severity=\"0\" pluginID=\"10107\" pluginName=\"HTTP\"><plugin_output>x</plugin_output></ReportItem>"
+                + "</ReportHost></Report></NessusClientData_v2>");
+            using (Session s = new Session())
+            {
+                s.Load(report);
+                s.Click(handler);
+                Assert.Contains("\nhttp://10.0.0.5:8443\nhttps://10.0.0.5\n", s.LastText);
             }
         }
 

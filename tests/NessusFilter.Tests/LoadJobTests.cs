@@ -47,8 +47,22 @@ namespace NessusFilter.Tests
                 string[] rows = s.View.Cast<DataRowView>().Select(r => r["pluginID"] + "@" + r["HostIP"]).ToArray();
                 foreach (string expected in new[] { "35362@192.168.56.10", "130000@10.0.0.1", "10020@10.0.0.7", "999986@10.0.0.8", "9999999@10.0.0.9", "40000@10.0.0.12", "50000@10.0.0.11", "001@10.0.0.14" })
                     Assert.Contains(expected, rows);
-                foreach (string name in new[] { "scan.nessus", "nmap.xml", "zap.xml", "nikto.xml", "cme-output.csv", "dump-10.0.0.13.txt" })
+                foreach (string name in new[] { "scan.nessus", "nmap.xml", "zap.xml", "nikto.xml", "dump-10.0.0.13.txt" })
                     Assert.Contains(" | " + name, s.Mv.Text);
+            }
+        }
+
+        [Fact]
+        public void Job02_OpenReports_CrackMapExecSavedAsLog_GoesToItsParser()
+        {
+            string log = Path.Combine(TS.TempDir(), "cme.log");
+            File.Copy(TS.Sample("cme-output.csv"), log);
+            using (Session s = new Session())
+            {
+                s.Load(log);
+
+                Assert.Equal(new[] { "445" }, s.Column("Port").Distinct());
+                Assert.Contains("CrackMapExec - Shares", s.Column("pluginName"));
             }
         }
 

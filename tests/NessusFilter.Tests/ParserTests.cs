@@ -39,7 +39,8 @@ namespace NessusFilter.Tests
             Assert.StartsWith("By connecting to the remote host", shares["description"].ToString());
             Assert.Contains("  - ADMIN$", shares["plugin_output"].ToString());
             Assert.Equal("Apply the patches.", Row(rows, "pluginID", "35362")["solution"]);
-            Assert.Equal("", Row(rows, "pluginID", "90317")["HostName"].ToString());
+            // Whatever child comes first in its ReportItem fills its column too.
+            Assert.Equal(new[] { "", "Medium" }, new[] { Row(rows, "pluginID", "90317")["HostName"].ToString(), Row(rows, "pluginID", "90317")["risk_factor"] });
             Assert.Equal("Linux Kernel 3.10", stats.Rows.Find("192.168.56.20")["hostOS"]);
         }
 
@@ -53,7 +54,7 @@ namespace NessusFilter.Tests
             DataTable rows = TS.Findings(), stats = Stats();
             parser.LoadNmapXMLFile(TS.Sample("nmap.xml"), rows, stats, null, new List<string>());
 
-            // Only 10.0.0.1 has an open port; the closed port and the hosts without ports add no row.
+            // Only 10.0.0.1 has an open port, and its best OS guess is the first osmatch; the closed port and the hosts without ports add no row.
             Assert.Equal(new[] { "10.0.0.1" }, Values(rows, "HostIP").Distinct());
             DataRow port = Row(rows, "pluginID", "130000");
             Assert.Equal(new object[] { "130000", "Nmap port scan", "10.0.0.1", "80", "http/1.18/Ubuntu", "Linux 4.15", "gw.lan" }, port.ItemArray.Take(7));
@@ -65,7 +66,7 @@ namespace NessusFilter.Tests
         }
 
         [Fact]
-        public void Zap_OneRowPerAlertInstance()
+        public void Zap_OneRowPerAlertInstance_OnItsSite_WithItsSolution()
         {
             ZapParser parser = new ZapParser();
             Assert.True(parser.isZapXMLFile(TS.Sample("zap.xml")));
@@ -74,10 +75,12 @@ namespace NessusFilter.Tests
             DataTable rows = TS.Findings();
             parser.LoadXMLFile(TS.Sample("zap.xml"), rows, Stats(), null, new List<string>());
 
-            Assert.Equal(new[] { "http://10.0.0.7:8080/", "http://10.0.0.7:8080/login" }, Values(rows, "plugin_output").Select(o => o.Trim()));
+            Assert.Equal(new[] { "http://10.0.0.7:8080/", "http://10.0.0.7:8080/login", "https://shop.lan:8443/" }, Values(rows, "plugin_output").Select(o => o.Trim()));
             DataRow row = rows.Rows[1];
             Assert.Equal(new[] { "10020", "X-Frame-Options Header Not Set", "10.0.0.7", "8080", "web", "N/A", "http://10.0.0.7:8080", "", "2" }, row.ItemArray.Take(9).Select(v => v.ToString()));
-            Assert.Equal("X-Frame-Options header is not included in the HTTP response.", row["description"]);
+            Assert.Equal(new[] { "X-Frame-Options header is not included in the HTTP response.", "Set the X-Frame-Options header." }, new[] { row["description"], row["solution"] });
+            // The second site's alert gets that site's host, port and name, and its own solution.
+            Assert.Equal(new[] { "10035", "10.0.0.6", "8443", "https://shop.lan:8443", "Set the HSTS header." }, new[] { rows.Rows[2]["pluginID"], rows.Rows[2]["HostIP"], rows.Rows[2]["Port"], rows.Rows[2]["HostName"], rows.Rows[2]["solution"] });
         }
 
         [Fact]
@@ -95,6 +98,7 @@ namespace NessusFilter.Tests
             Assert.Equal(new[] { "3233", "/icons/README: Apache default file found.", "10.0.0.8", "80", "www", "", "web.lan" }, readme.ItemArray.Take(7).Select(v => v.ToString()));
             Assert.Equal("Nikto - /icons/README: Apache default file found.", readme["description"]);
             Assert.Contains("Namelink:http://web.lan:80/icons/README", readme["plugin_output"].ToString());
+            Assert.Contains("URI:/icons/README", readme["plugin_output"].ToString());
             Assert.StartsWith("OSVDB link: http://osvdb.org/3233", readme["solution"].ToString());
         }
 
@@ -110,6 +114,7 @@ namespace NessusFilter.Tests
 
             Assert.Equal(new[] { "Windows scan", "Windows scan", "Shares", "Shares", "Windows scan" }, Values(rows, "pluginName").Select(n => n.Replace("CrackMapExec - ", "")));
             Assert.Equal(new[] { "9999999", "CrackMapExec - Shares", "10.0.0.9", "445", "cifs", "", "DC01" }, rows.Rows[3].ItemArray.Take(7).Select(v => v.ToString()));
+            Assert.Equal(new[] { "CrackMapExec - Shares", "CrackMapExec - Windows scan" }, new[] { rows.Rows[3]["description"], rows.Rows[4]["description"] });
             Assert.EndsWith("ADMIN$          READ,WRITE      Remote Admin", rows.Rows[3]["plugin_output"].ToString());
             Assert.Equal(new object[] { "10.0.0.10", "445", "WS01", "[*] Windows 10.0 Build 17763 (name:WS01) (domain:corp)" }, new[] { rows.Rows[4]["HostIP"], rows.Rows[4]["Port"], rows.Rows[4]["HostName"], rows.Rows[4]["plugin_output"] });
         }
@@ -128,6 +133,8 @@ namespace NessusFilter.Tests
             Assert.Equal(new[] { "50000", "Dirs found with a 200 response", "10.0.0.11", "8080", "www" }, found.ItemArray.Take(5).Select(v => v.ToString()));
             Assert.Contains("http://10.0.0.11:8080//admin/", found["plugin_output"].ToString());
             Assert.Contains("/icons/", Row(rows, "pluginName", "Dirs found with a 403 response")["plugin_output"].ToString());
+            // The last section has no header after it.
+            Assert.Contains("/index.php", Row(rows, "pluginName", "Files found with a 200 responce")["plugin_output"].ToString());
         }
 
         [Fact]
@@ -179,14 +186,15 @@ namespace NessusFilter.Tests
         }
 
         [Fact]
-        public void OpenVpn_EachLineSplitIntoDateProcessAndMessage()
+        public void OpenVpn_EachLineSplitIntoDateProcessAndMessage_PaddedDaysToo()
         {
             DataTable rows = TS.Findings();
             new OpenvpnlogsParser().OpenvpnlogsOutputParser(TS.Sample("openvpn.log"), rows);
 
-            DataRow second = rows.Rows[1];
-            Assert.Equal(2, rows.Rows.Count);
+            DataRow second = rows.Rows[1], padded = rows.Rows[2];
+            Assert.Equal(3, rows.Rows.Count);
             Assert.Equal(new object[] { "2018-Mar-15-10:01:05", "ovpn-server[1234]:", "alice/203.0.113.5:51234 MULTI: Learn: 10.8.0.6" }, new[] { second["HostIP"], second["pluginName"], second["plugin_output"] });
+            Assert.Equal(new object[] { "2018-Mar-5-09:00:01", "ovpn-server[1234]:", "bob/198.51.100.7:40000 MULTI: Learn: 10.8.0.10" }, new[] { padded["HostIP"], padded["pluginName"], padded["plugin_output"] });
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -53,6 +54,24 @@ namespace NessusFilter.Tests
                 TS.WaitFor(() => !links.statusBarText.StartsWith("Opening link"));
                 string opened = Assert.Single(sessions());
                 new NetworkShare().DeleteSMBConnection(opened);
+            }
+        }
+
+        [Fact]
+        public void Job12_SmbLink_CancelsOnlyTheSessionsOfItsOwnHost()
+        {
+            NetworkShare share = new NetworkShare();
+            string[] links = { @"\\10.0.0.12\c$", @"\\10.0.0.150\data", @"\\10.0.0.1\c$" };
+            try
+            {
+                foreach (string link in links)
+                    Assert.Equal(0, share.ConnectToSmbLink(link, null, null));
+                Assert.Equal(links, new EnumOpenedNetworkRessources().DoEnumOpenedShares().Where(n => n.StartsWith(@"\\10.0.0.1")));
+            }
+            finally
+            {
+                foreach (string link in links)
+                    share.DeleteSMBConnection(link);
             }
         }
 
@@ -129,16 +148,18 @@ namespace NessusFilter.Tests
 
                 // The menu writes to the fixed path c:\tmp\a.csv, under Mono a c:/tmp folder of the
                 // working directory, missing (reported): this is the writer it calls, on its table.
+                s.Table.Rows[0]["solution"] = "Apply \"MS09-001\", then reboot.";
                 s.Mv.CreateCSVFile(s.Table, csv);
-                string[] written = File.ReadAllLines(csv);
-                Assert.Equal(string.Join(",", new NessusParser().columnsName), written[0]);
-                Assert.Contains(written, l => l.StartsWith("90317,SSH Weak Algorithms Supported,192.168.56.20,22,ssh,Linux Kernel 3.10,,Medium,2,"));
+                List<List<string>> written = ReadCsv(File.ReadAllText(csv));
+                Assert.Equal(new NessusParser().columnsName, written[0]);
+                Assert.Equal(s.Table.Rows.Cast<DataRow>().Select(r => r.ItemArray.Select(v => v.ToString())), written.Skip(1));
 
                 s.MessageAnswer = "Yes";
                 s.Click("clearTableToolStripMenuItem_Click");
                 Assert.Equal(new[] { "This will clear the entire list and search filters. Do you want to proceed ?" }, s.TakeMessages());
                 Assert.Equal(0, s.Table.Rows.Count);
                 Assert.Equal("Nessie Viewer", s.Mv.Text);
+                Assert.Equal("", s.Field<TextBox>("filterHost_textBox").Text);
             }
             using (Session s = new Session())
             {
@@ -149,6 +170,35 @@ namespace NessusFilter.Tests
                 s.Click("generateOpenPortsToolStripMenuItem_Click");
                 Assert.Equal("10.1.2.3 (3) | 1433,1521,445", Lines(s.LastText).Single());
             }
+        }
+
+        /// <summary>The records of a CSV text whose quoted fields may hold commas, line breaks and doubled quotes.</summary>
+        static List<List<string>> ReadCsv(string text)
+        {
+            List<List<string>> records = new List<List<string>>();
+            List<string> record = new List<string>();
+            string field = "";
+            bool quoted = false;
+            for (int i = 0; i < text.Length; i++)
+            {
+                if (quoted && text[i] == '"' && i + 1 < text.Length && text[i + 1] == '"')
+                    field += text[++i];
+                else if (text[i] == '"')
+                    quoted = !quoted;
+                else if (quoted || (text[i] != ',' && text[i] != '\n'))
+                    field += text[i];
+                else
+                {
+                    record.Add(field);
+                    field = "";
+                    if (text[i] == '\n')
+                    {
+                        records.Add(record);
+                        record = new List<string>();
+                    }
+                }
+            }
+            return records;
         }
 
         [Fact]
@@ -306,14 +356,28 @@ namespace NessusFilter.Tests
                 Assert.Equal(new[] { "0 - Text View - Text View", "1 - Text View - List of unique HostIP", "2 - 192.168.56.20" }, menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
                 menu.DropDownItems[2].PerformClick();
 
+                // One view closed from the "Close all views" list leaves the lists.
+                ToolStripMenuItem closeMenu = s.Field<ToolStripMenuItem>("closeAllOpenFormsToolStripMenuItem");
+                s.Click("closeAllOpenFormsToolStripMenuItem_DropDownOpening");
+                closeMenu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "TextView - List of unique HostIP").PerformClick();
+                Assert.True(texts[1].IsDisposed);
+                s.Click("switchViewToolStripMenuItem_DropDownOpening");
+                Assert.Equal(new[] { "0 - Text View - Text View", "1 - 192.168.56.20" }, menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+
                 s.Click("closeAllTextViewToolStripMenuItem_Click");
                 Assert.All(texts, v => Assert.True(v.IsDisposed));
                 Assert.False(host.IsDisposed);
-
-                s.Click("closeAllOpenFormsToolStripMenuItem_Click");
+                s.Click("closeAllHostViewToolStripMenuItem_Click");
                 Assert.True(host.IsDisposed);
-                Assert.Empty(s.TextViews);
-                Assert.Empty(s.Field<ArrayList>("hostViewFormsArray"));
+                s.Click("switchViewToolStripMenuItem_DropDownOpening");
+                Assert.Equal("No opened view", menu.DropDownItems.Cast<ToolStripItem>().Single().Text);
+                s.Click("closeAllOpenFormsToolStripMenuItem_DropDownOpening");
+                Assert.Equal("No opened text view", closeMenu.DropDownItems.Cast<ToolStripItem>().Single().Text);
+
+                s.Click("newTextBoxToolStripMenuItem_Click");
+                TextView last = s.TextViews.Single();
+                s.Click("closeAllOpenFormsToolStripMenuItem_Click");
+                Assert.True(last.IsDisposed);
             }
         }
 

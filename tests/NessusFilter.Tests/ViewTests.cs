@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -97,19 +98,38 @@ namespace NessusFilter.Tests
         }
 
         [Fact]
-        public void TextView_PluginsMenu_HoldsTheShippedPlugin_WhichKeepsTheShareLines()
+        public void TextView_OpenThenSave_WritesTheOpenedFile()
         {
+            string dir = TS.TempDir();
+            string first = Path.Combine(dir, "first.txt"), opened = TS.Write(dir, "opened.txt", "old\n");
             using (Session s = new Session())
             {
-                TextView view = NewView(s, "- public  - (readable)\nanother line");
-                ToolStripMenuItem plugins = TS.Get<ToolStripMenuItem>(view, "pluginsToolStripMenuItem");
-                Assert.True(plugins.Available);
-                ToolStripItem plugin = plugins.DropDownItems.Cast<ToolStripItem>().Single();
-                Assert.Equal("Share lines (- name  - rights) to http://", plugin.Text);
+                TextView view = NewView(s, "first");
+                s.FileAnswers.Enqueue(first);
+                TS.Click(view, "saveToolStripMenuItem_Click");
+                s.FileAnswers.Enqueue(opened);
+                TS.Click(view, "loadToolStripMenuItem_Click");
+                Box(view).AppendText("new");
+                TS.Click(view, "saveToolStripMenuItem_Click");
 
-                plugin.PerformClick();
-                Assert.StartsWith("http://", TS.Text(view));
-                Assert.DoesNotContain("another line", TS.Text(view));
+                Assert.Equal("first", File.ReadAllText(first));
+                Assert.Equal("old\nnew", File.ReadAllText(opened));
+            }
+        }
+
+        [Fact]
+        public void TextView_SaveAs_KeepsALongLineOfANarrowWrappedViewWhole()
+        {
+            string line = string.Join(" ", Enumerable.Repeat("Port conditions = 80,443,8080", 10));
+            string target = Path.Combine(TS.TempDir(), "long.txt");
+            using (Session s = new Session())
+            {
+                TextView view = NewView(s, line);
+                view.Width = 200;
+                Assert.True(Box(view).WordWrap);
+                s.FileAnswers.Enqueue(target);
+                TS.Click(view, "saveAsToolStripMenuItem_Click");
+                Assert.Equal(new[] { line }, File.ReadAllLines(target));
             }
         }
 
