@@ -237,39 +237,9 @@ namespace NessusFilter
                         // Start of a new instance of results
                         else if (line.StartsWith("Dirs found") || line.StartsWith("Files found"))
                         {
-                            // No new instance yet: the variable dirbusterType still needs to be updated
-                            if (dirbusterType == "")
-                            {
-                                DataRow reportItemRow = dTableReportItem.NewRow();
-                                // The URL host name doubles as the IP, so a named host shows its
-                                // name in the IP column.
-                                ip = hostname;
-                                reportItemRow["HostIP"] = ip;
-                                reportItemRow["Port"] = port;
-                                reportItemRow["Service"] = "www";
-                                reportItemRow["HostName"] = hostname;
-                                reportItemRow["description"] = "Dirbuster - " + dirbusterType;
-                                reportItemRow["solution"] = "";
-                                reportItemRow["risk_factor"] = "";
-                                reportItemRow["severity"] = "";
-                                reportItemRow["PluginID"] = 50000;
-                                reportItemRow["pluginName"] = dirbusterType;
-                                reportItemRow["plugin_output"] = dirbusterType + "\n" + dirbusterPluginOutput.ToString();
-
-                                if (reportItemRow["pluginName"].ToString().Length > 0 &&
-                                        !ip.Equals("N/A") &&
-                                        !ip.Equals("") &&
-                                        dTableReportItem.Rows.IndexOf(reportItemRow) < 0)
-                                    dTableReportItem.Rows.Add(reportItemRow);
-
-                                reportItemRow = null;
-                                dirbusterPluginOutput = new StringBuilder();
-                            }
-                            // There was already a previous instance: process the data
-                            else
-                            {
-                                AddPendingSection();
-                            }
+                            // Adds the previous section, if any (before the first header the
+                            // section has no name and adds no row), and clears the output.
+                            AddPendingSection();
 
                             // Update variable
                             dirbusterType = line.Remove(line.IndexOf(":"));
@@ -285,6 +255,8 @@ namespace NessusFilter
                     void AddPendingSection()
                     {
                         DataRow reportItemRow = dTableReportItem.NewRow();
+                        // The URL host name doubles as the IP, so a named host shows its
+                        // name in the IP column.
                         ip = hostname;
                         reportItemRow["HostIP"] = ip;
                         reportItemRow["Port"] = port;
