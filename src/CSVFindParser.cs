@@ -31,9 +31,10 @@ namespace NessusFilter
                     while (sr.Peek() >= 0) {
                         csvFindLine = sr.ReadLine();
 
-                        // Seven fields. The first six are non-greedy and the last is greedy, so a
-                        // path that itself contains semicolons stays whole in "path".
-                        Regex regAccessModificationCreate = new Regex("^(?<accessTimestamp>.*?);(?<accessDate>.*?);(?<accessTime>.*?);(?<modificationTimestamp>.*?);(?<modificationDate>.*?);(?<modificationTime>.*?);(?<path>.*)$");
+                        // Seven fields, with the size in bytes as an optional field before the
+                        // path. The first six are non-greedy and the last is greedy, so a path
+                        // that itself contains semicolons stays whole in "path".
+                        Regex regAccessModificationCreate = new Regex("^(?<accessTimestamp>.*?);(?<accessDate>.*?);(?<accessTime>.*?);(?<modificationTimestamp>.*?);(?<modificationDate>.*?);(?<modificationTime>.*?);(?:(?<size>[0-9]+);)?(?<path>.*)$");
                         // The pattern is anchored on both ends, so a line gives at most one match.
                         foreach (Match m_AccessModificationCreate in regAccessModificationCreate.Matches(csvFindLine)) {
                             DataRow newRow = dTableReportItem.NewRow();

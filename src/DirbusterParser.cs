@@ -105,9 +105,7 @@ namespace NessusFilter
             String currentHostService = "www";
             String currentHostName = "";
             String currentPluginOutput = "";
-            // This assignment also appends " (XML)" to the field, so each later call on the same
-            // instance adds the suffix again.
-            String currentPluginName = pluginName = pluginName + " (XML)";
+            String currentPluginName = pluginName + " (XML)";
             String currentPluginRiskFactor = "N/A";
             String currentPluginSeverity = "N/A";
             String currentPluginSolution = "";

@@ -631,7 +631,7 @@ namespace NessusFilter
                     // already imported stay in the table.
                     foreach (String fileEntry in Directory.GetFiles(fileFolder))
                     {
-                        if (importTextFile(fileEntry) > 0)
+                        if (importTextFile(fileEntry) <= 0)
                         {
                             stSuccessfullyLoaded.AppendLine(Path.GetFileName(fileEntry));
                         }
@@ -1030,15 +1030,13 @@ namespace NessusFilter
                 {
                     String currentField = dataGridView1[columnName, dataGridView1.CurrentRow.Index].Value.ToString();
                     // An empty box gets the value alone; otherwise the value is appended after a
-                    // comma unless it already appears at the start or after a comma.
+                    // comma unless it is already one of the entries.
                     if (textBoxFilter.Text.Length > 0)
                     {
-                        // Membership is tested by text match against ",value" and "value,", so a
-                        // value that is a prefix of another entry can be treated as already
-                        // present.
+                        // Membership is tested against the comma-separated entries.
                         if (textBoxFilter.Text.Contains(","))
                         {
-                            if (!textBoxFilter.Text.Contains(","+currentField) && !textBoxFilter.Text.StartsWith(currentField + ","))
+                            if (!textBoxFilter.Text.Split(',').Contains(currentField))
                             {
                                 textBoxFilter.AppendText("," + currentField);
                             }

@@ -26,12 +26,12 @@ namespace NessusFilter
         {
             try
             {
-                // The export always goes to this fixed path. Any exception, including a missing
-                // directory, is swallowed, so a failed export shows nothing to the user.
+                // The export always goes to this fixed path. A failure, such as a missing
+                // directory, is shown to the user.
                 CreateCSVFile(dTableReportItem, @"c:\tmp\a.csv");
             }
-            catch (Exception){
-                
+            catch (Exception ex){
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -744,7 +744,7 @@ namespace NessusFilter
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
         }
         void listOfIPBy24NetworkToolStripMenuItem_Click(object sender, EventArgs e)
@@ -794,7 +794,7 @@ namespace NessusFilter
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
         }
         void uniqueIPToolStripMenuItem_Click(object sender, EventArgs e)
@@ -834,7 +834,7 @@ namespace NessusFilter
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
         }
         void listOfUniqueIPWithPortsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -882,7 +882,7 @@ namespace NessusFilter
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
         }
         void listStatsToolStripMenuItem_Click(object sender, EventArgs e)

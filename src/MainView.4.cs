@@ -13,8 +13,7 @@ namespace NessusFilter
     public partial class MainView : Form
     {
         /// <summary>
-        /// Shows a per-host risk summary table. Any exception leaves the user with no window and no
-        /// message, because the catch is empty.
+        /// Shows a per-host risk summary table. An exception is shown in a message.
         /// </summary>
         private void eststToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -48,12 +47,12 @@ namespace NessusFilter
                 textView.SetTextViewText(sb_risksByIP.ToString());
                 ShowTextView(textView);
             }
-                catch (Exception ex) { }
+                catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
 
         /// <summary>
         /// Builds web links for hosts with a "www" service, headed by a helper batch script. Errors
-        /// are swallowed silently.
+        /// are shown in a message.
         /// </summary>
         private void generateLinksquickToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -128,7 +127,7 @@ namespace NessusFilter
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -378,7 +377,7 @@ namespace NessusFilter
                 textView.SetTextViewText(StrBld.ToString()); ShowTextView(textView);
 
         }
-        catch (Exception ex)        {}
+        catch (Exception ex)        { MessageBox.Show(ex.Message); }
         }
 
         private void openRobocopyFilesToolStripMenuItem_Click(object sender, EventArgs e)
@@ -405,11 +404,11 @@ namespace NessusFilter
                 // Counts raw rows per risk level, not distinct hosts or plugins, so a plugin
                 // reported twice on one host adds 2. The view is converted to a table once for
                 // each count.
-                var countNone = dataview_results.ToTable().AsEnumerable().Where(p => p.Field<string>("risk_factor") == "None").Select(p => p.Field<string>("HostIP").ToString()).ToArray().Count();
-                var countLow = dataview_results.ToTable().AsEnumerable().Where(p => p.Field<string>("risk_factor") == "Low").Select(p => p.Field<string>("HostIP").ToString()).ToArray().Count();
-                var countMedium = dataview_results.ToTable().AsEnumerable().Where(p => p.Field<string>("risk_factor") == "Medium").Select(p => p.Field<string>("HostIP").ToString()).ToArray().Count();
-                var countHigh = dataview_results.ToTable().AsEnumerable().Where(p => p.Field<string>("risk_factor") == "High").Select(p => p.Field<string>("HostIP").ToString()).ToArray().Count();
-                var countCritical = dataview_results.ToTable().AsEnumerable().Where(p => p.Field<string>("risk_factor") == "Critical").Select(p => p.Field<string>("HostIP").ToString()).ToArray().Count();
+                var countNone = dataview_results.ToTable().AsEnumerable().Where(p => p.Field<string>("risk_factor") == "None").Select(p => p["HostIP"].ToString()).ToArray().Count();
+                var countLow = dataview_results.ToTable().AsEnumerable().Where(p => p.Field<string>("risk_factor") == "Low").Select(p => p["HostIP"].ToString()).ToArray().Count();
+                var countMedium = dataview_results.ToTable().AsEnumerable().Where(p => p.Field<string>("risk_factor") == "Medium").Select(p => p["HostIP"].ToString()).ToArray().Count();
+                var countHigh = dataview_results.ToTable().AsEnumerable().Where(p => p.Field<string>("risk_factor") == "High").Select(p => p["HostIP"].ToString()).ToArray().Count();
+                var countCritical = dataview_results.ToTable().AsEnumerable().Where(p => p.Field<string>("risk_factor") == "Critical").Select(p => p["HostIP"].ToString()).ToArray().Count();
 
 
                 StringBuilder sBuilder_data3 = new StringBuilder();
@@ -437,14 +436,16 @@ namespace NessusFilter
 
                 SaveFileDialog saveFileDialog_forReport = new SaveFileDialog();
                 saveFileDialog_forReport.FileName = fileName;
-                // If the dialog is cancelled, the report is still written, to the bare default
-                // file name relative to the working directory. The lib folder then goes under
-                // lastDirectoryPath.
+                // If the dialog is cancelled, nothing is written.
                 if (saveFileDialog_forReport.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     directoryPath = System.IO.Path.GetDirectoryName(saveFileDialog_forReport.FileName);
                     fileName = saveFileDialog_forReport.FileName;
 
+                }
+                else
+                {
+                    return;
                 }
                 // The chart scripts and stylesheet are copied into a "lib" folder next to the
                 // report. The HTML template presumably loads them by that relative path.
@@ -456,7 +457,7 @@ namespace NessusFilter
                 Console.WriteLine("directory of report : " + lastDirectoryPath);
                 try
                 {
-                    // Write failures are only logged to the console, so the user gets no feedback.
+                    // Write failures are shown to the user.
                     System.IO.File.WriteAllText(nv_outputpath + "nv.d3.min.css", NessusFilter.Properties.Resources.nvd3css);
                     System.IO.File.WriteAllText(nv_outputpath + "d3.js", NessusFilter.Properties.Resources.d3js);
                     System.IO.File.WriteAllText(nv_outputpath + "nv.d3.min.js", NessusFilter.Properties.Resources.nvd3js);
@@ -467,12 +468,13 @@ namespace NessusFilter
                 }
                 catch (Exception ex)
                 {
-                    Console.WriteLine(ex.ToString());
+                    MessageBox.Show(ex.Message);
                 }
      
         }
         catch (Exception ex)
         {
+            MessageBox.Show(ex.Message);
         }
 
     }

@@ -80,8 +80,8 @@ namespace NessusFilter {
 
 				tv_http_s.SetTextViewText(tb.ToString());
 				ShowTextView(tv_http_s);
-			} catch (System.Exception) {
-				// Ignore
+			} catch (System.Exception ex) {
+				System.Windows.Forms.MessageBox.Show(ex.Message);
 			}
 		}
 

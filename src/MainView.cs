@@ -998,6 +998,11 @@ namespace NessusFilter
                     ArrayList wildCardPluginOutputList = new ArrayList();
                     if (pluginOutputWildCard.Trim().Length > 0)
                     {
+                        // The style names the share list of the Nessus plugin output to link to.
+                        if (pluginOutputWildCard.Trim().Equals("smb"))
+                            wildCardPluginOutputList = new NessusParser().GetSmbSharesFromNessusOutput(cHostIP, pluginOutput);
+                        if (pluginOutputWildCard.Trim().Equals("nfs"))
+                            wildCardPluginOutputList = new NessusParser().GetNfsSharesFromNessusOutput(cHostIP, pluginOutput);
                         foreach (string resultPluginOutputWildCard in wildCardPluginOutputList)
                         {
                             string link = "";
@@ -1317,8 +1322,9 @@ namespace NessusFilter
                 textview.SetTextBoxWordsWrap(false);
                 ShowTextView(textview);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
         private void generateservicesListToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1351,8 +1357,9 @@ namespace NessusFilter
                 textview.SetTextViewText(results.ToString());
                 ShowTextView(textview);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 

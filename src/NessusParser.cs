@@ -535,7 +535,7 @@ namespace NessusFilter
                     // First : Verify the content of the file
                     if (!IsANessusXMLV2Report(xmlReader))
                     {
-                        throw new Exception("Not a Nessus v2 file");
+                        throw new Exception("Not a nessus file exception");
                     }
 
                     // Second : move to 'report' node and read attributes
@@ -614,8 +614,6 @@ namespace NessusFilter
                 {
                     throw new Exception("Not an xml file exception");
                 }
-                // The format check throws "Not a Nessus v2 file", not this message, so that case
-                // reaches the generic error below.
                 if (ex.Message.ToString().Equals("Not a nessus file exception"))
                 {
                     throw new Exception("Not a nessus file exception");
@@ -889,9 +887,8 @@ namespace NessusFilter
                 {
                     // We get a share here
                     string shareLinkName = hostIP + @"/" + nessus_lines[i].Substring(2,nessus_lines[i].LastIndexOf("-") - 4);
-                    // Throws if the matching line contains no "(", because LastIndexOf then
-                    // returns -1.
-                    string shareProps = nessus_lines[i].Substring(nessus_lines[i].LastIndexOf("("));
+                    // A line with no "(" has no properties.
+                    string shareProps = nessus_lines[i].Substring(nessus_lines[i].Contains("(") ? nessus_lines[i].LastIndexOf("(") : nessus_lines[i].Length);
 
                     sharesList.Add(shareLinkName + " " + shareProps);
 

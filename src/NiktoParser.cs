@@ -55,8 +55,6 @@ namespace NessusFilter
             }
 
 
-            // With readReportItemsCount starting at 0, the formula at 155 gives (100 * 0) / 10 =
-            // 0, which never exceeds progress.
             int reportItemsCount = 10; //Number of XML Elements. Used for progress bar !
 			int readReportItemsCount = 0;
 			int progress = 0;
@@ -178,6 +176,7 @@ namespace NessusFilter
                                         solution = "";
 
                                         //do events
+                                        readReportItemsCount++;
                                         if (worker != null && NmapParsingEvent != null)
                                         {
                                             if (reportItemsCount > 0)

@@ -154,7 +154,8 @@ namespace NessusFilter
                         nav.MoveToFirstChild();
                         do
                         {
-                            iCountRefreshForm++;
+                            if (nav.Name.Equals("host"))
+                                iCountRefreshForm++;
 
                             #endregion
 

@@ -28,7 +28,7 @@ namespace NessusFilter
         
         // All plugin ID of all lines of each sections in "PluginsParserRegexp.ini"
         List<string> allPluginsIDConditions = new List<string>();
-        string[] links_dTable_columnsName = { "Title", "LinkType", "PluginIDConditions", "PluginIDRegexpParser", "ResultLink", "ApplyRegexOnAllText", "ApplyRegexSingleline", "MultipleMatchesAllowedOnSameText" };
+        string[] links_dTable_columnsName = { "Title", "LinkType", "PluginIDConditions", "PluginIDRegexpParser", "ResultLink", "ApplyRegexOnAllText", "ApplyRegexSingleline", "MultipleMatchesAllowedOnSameText", "PluginIDtest" };
 
         // All plugin from Nessus + other(e.g: EyeWitness)
         string allPluginIDByComma = "*,*";
@@ -199,10 +199,6 @@ namespace NessusFilter
                                         switch (optionString)
                                         {
                                             case "Plugin ID test":
-                                                // This column is not among the columns the table is
-                                                // built with, so setting it throws, and the catch
-                                                // below stops loading at this section, leaving only
-                                                // the rules read so far.
                                                 row["PluginIDtest"] = valueString;
                                                 break;
 
@@ -354,8 +350,7 @@ namespace NessusFilter
         {
             List<string> allTitles = new List<string>();
 
-            // Unlike the other lookups this splits the ID list, so "10" matches only an exact
-            // entry.
+            // The ID list is split, so "10" matches only an exact entry.
             IEnumerable<string> ie = pluginIDParser_dTable.AsEnumerable().
                 Where(p => p.Field<object>("PluginIDConditions").ToString().Split(new char[]{','}).Contains(pluginID) &&
                         p.Field<object>("Title") != null).
@@ -420,7 +415,7 @@ namespace NessusFilter
             {
                 // We find in every row of configfile if pluginID repsent in the file
                 // We find every row if the title match the actual vulnerability title
-                if (row["PluginIDConditions"].ToString().Contains(pluginID) && 
+                if (row["PluginIDConditions"].ToString().Split(',').Contains(pluginID) && 
                     row["Title"].ToString().Equals(title))
                 {
                     try
@@ -501,7 +496,7 @@ namespace NessusFilter
             foreach (DataRow row in pluginIDParser_dTable.Rows)
             {
                 // We find on every row of configfile if pluginID parsed represent in the file of something in config
-                if (row["PluginIDConditions"].ToString().Contains(pluginID))
+                if (row["PluginIDConditions"].ToString().Split(',').Contains(pluginID))
                 {
 
                     // We apply regexp and get matches
@@ -552,7 +547,7 @@ namespace NessusFilter
             {
                 // We find on every row of configfile if pluginID parsed represent in the file of something in config
                 // We find every row if the link type is the type wanted
-                if (row["PluginIDConditions"].ToString().Contains(pluginID) &&
+                if (row["PluginIDConditions"].ToString().Split(',').Contains(pluginID) &&
                     row["LinkType"].ToString().Equals(linkTypeToMake) &&
                     allLinkTypeUsable.Contains(row["LinkType"].ToString()))
 
@@ -596,9 +591,9 @@ namespace NessusFilter
                 // Replace ip and port
                 link = link.Replace("%ip%", ip).Replace("%port%", port);
 
-                // Groups are replaced from $0 upward, so "$1" inside "$10" is replaced first; with
-                // ten or more groups "$10" becomes group 1 followed by "0".
-                for (int i = 0; i < match.Groups.Count; i++)
+                // Groups are replaced from the highest number down, so "$10" is replaced before
+                // "$1" could take its first digits.
+                for (int i = match.Groups.Count - 1; i >= 0; i--)
                 {
                     link = link.Replace("$" + i.ToString(),
                         match.Groups[i].ToString());

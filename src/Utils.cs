@@ -62,12 +62,13 @@ namespace NessusFilter
                     fileExport.WriteLine();
                 }
 
-                // On an exception the writer is not closed here, and part of the file may already
-                // be written.
+                // On an exception the catch closes the writer; part of the file may already be
+                // written.
                 fileExport.Close();
             }
             catch (Exception export)
             {
+                fileExport?.Close();
                 MessageBox.Show("Invalid Operation : \n" + export.ToString(), "Error",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }

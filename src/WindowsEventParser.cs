@@ -84,6 +84,7 @@ namespace NessusFilter
                     proc.Start();
                     // This blocks the calling thread until the script ends.
                     proc.WaitForExit();
+                    proc.Dispose();
 
                 }
                 catch (Exception e)
@@ -119,6 +120,7 @@ namespace NessusFilter
                     proc.StartInfo = procInfo;
                     proc.Start();
                     proc.WaitForExit();
+                    proc.Dispose();
 
                 }
                 catch (Exception e)
@@ -146,6 +148,7 @@ namespace NessusFilter
                     proc.StartInfo = procInfo;
                     proc.Start();
                     proc.WaitForExit();
+                    proc.Dispose();
 
                 }
                 catch (Exception e)

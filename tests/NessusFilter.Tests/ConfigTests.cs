@@ -9,7 +9,7 @@ namespace NessusFilter.Tests
     public class ConfigTests
     {
         /// <summary>Runs body with the user configuration file name holding text, then puts the shipped one back.</summary>
-        static void WithConfig(string name, string text, Action body)
+        internal static void WithConfig(string name, string text, Action body)
         {
             string path = Path.Combine(TS.UserConfigDir, name);
             string shipped = File.ReadAllText(path);
@@ -63,6 +63,21 @@ namespace NessusFilter.Tests
                 Assert.Equal(new[] { "acct://10.0.0.1:22/bob", "acct://10.0.0.1:22/eve" },
                     parser.ParserPluginsIDWithRegexpFromTitleAndPluginID("Accounts", "10.0.0.1", "22", "12", "user: bob\nuser: eve\nuser: bob"));
                 Assert.Null(parser.ParserPluginsIDWithRegexpFromTitleAndPluginID("Accounts", "10.0.0.1", "22", "13", "user: bob"));
+            });
+        }
+
+        [Fact]
+        public void PluginIDParser_APluginIDMatchesWholeEntriesOnly_AfterAPluginIDTestOption()
+        {
+            string config = "[section]\nTitle = T\nPlugin ID test = 10\nPlugin ID = 10\nRegex = ^v=(\\w+)$\nResult = http://%ip%:%port%/a/$1\n"
+                + "[section]\nTitle = T\nPlugin ID = 110\nRegex = ^v=(\\w+)$\nResult = http://%ip%:%port%/b/$1\n";
+            WithConfig("config_regexp.np", config, () =>
+            {
+                PluginIDParser parser = new PluginIDParser();
+                string[] expected = { "http://h:1/a/x" };
+                Assert.Equal(expected, parser.ParserPluginsIDWithRegexpFromTitleAndPluginID("T", "h", "1", "10", "v=x"));
+                Assert.Equal(expected, parser.ParserPluginsIDWithRegexp("", "h", "1", "10", "v=x"));
+                Assert.Equal(expected, parser.GetLinksFromPluginIDOutput("http://", "h", "1", "10", "v=x"));
             });
         }
 

@@ -206,6 +206,8 @@ namespace NessusFilter.Tests
             Assert.Equal(2, rows.Rows.Count);
             DataRow second = rows.Rows[1];
             Assert.Equal(new object[] { "05/03/15 08:00:00", "budget.ods", "1425549600", "/srv/share/docs/budget.ods" }, new[] { second["pluginID"], second["pluginName"], second["HostIP"], second["plugin_output"] });
+            // The size field, when the line has one, fills Port, and Service in kilobytes.
+            Assert.Equal(new object[] { "", "", "2048", "2 Ko" }, new[] { rows.Rows[0]["Port"], rows.Rows[0]["Service"], second["Port"], second["Service"] });
         }
 
         [Fact]

@@ -58,6 +58,20 @@ namespace NessusFilter.Tests
         }
 
         [Fact]
+        public void Job12_GenerateLinks_AStyledTypeLinksTheSharesOfThePluginOutput()
+        {
+            ConfigTests.WithConfig("config.np", "[section]\nLink Type = share\nPlugin ID conditions = 10396\nParse plugin output style = smb\n", () =>
+            {
+                using (Session s = Loaded())
+                {
+                    s.Click("generateLinksDynamicToolStripMenuItem_DropDownOpened");
+                    s.Field<ToolStripMenuItem>("generateLinksDynamicToolStripMenuItem").DropDownItems.Cast<ToolStripItem>().Single().PerformClick();
+                    Assert.Equal(new[] { "share://10.1.2.3/public:445 (readable)", "share://10.1.2.3/backup:445 (readable,writable)" }, Lines(s.LastText));
+                }
+            });
+        }
+
+        [Fact]
         public void Job12_SmbLink_CancelsOnlyTheSessionsOfItsOwnHost()
         {
             NetworkShare share = new NetworkShare();
@@ -153,6 +167,8 @@ namespace NessusFilter.Tests
                 List<List<string>> written = ReadCsv(File.ReadAllText(csv));
                 Assert.Equal(new NessusParser().columnsName, written[0]);
                 Assert.Equal(s.Table.Rows.Cast<DataRow>().Select(r => r.ItemArray.Select(v => v.ToString())), written.Skip(1));
+                s.Click("writeTableToCSVFileToolStripMenuItem_Click");
+                Assert.Single(s.TakeMessages());
 
                 s.MessageAnswer = "Yes";
                 s.Click("clearTableToolStripMenuItem_Click");
