@@ -372,17 +372,18 @@ namespace NessusFilter
             {
                 if (System.Text.RegularExpressions.Regex.IsMatch(stringParsed[i], regexp))
                 {
-                    // Keeps the text from the first stringForIndexOfSubstring onward. Its length
-                    // is the line length minus the last position of stringForSizeOfSubstring, and
-                    // before is put in front.
-                    string tmp = before + stringParsed[i].Substring(stringParsed[i].IndexOf(stringForIndexOfSubstring), stringParsed[i].Length - stringParsed[i].LastIndexOf(stringForSizeOfSubstring));
+                    // Keeps the text from the first stringForIndexOfSubstring onward (or from the
+                    // line start). Its length is the line length minus the last position of
+                    // stringForSizeOfSubstring, at most the rest of the line, and before is put in front.
+                    int start = Math.Max(0, stringParsed[i].IndexOf(stringForIndexOfSubstring));
+                    string tmp = before + stringParsed[i].Substring(start, Math.Min(stringParsed[i].Length - start, stringParsed[i].Length - stringParsed[i].LastIndexOf(stringForSizeOfSubstring)));
                     rep.Add(tmp);
                 }
             }
             TextView_txbox.Clear();
             foreach (string newLines in rep)
             {
-                TextView_txbox.AppendText(newLines);
+                TextView_txbox.AppendText(newLines + "\n");
             }
 
         }
@@ -616,7 +617,9 @@ namespace NessusFilter
                 return;
 
             char[] stringSeparators = new char[] { '\r', '\n' };
-            string oldTxt = Text;
+            // A trailing modified marker '*' is kept at the end, after the suffix.
+            string marker = Text.EndsWith("*") ? "*" : "";
+            string oldTxt = Text.Substring(0, Text.Length - marker.Length);
             int totalLines = 0;
             if (numberOfLines > 0)
             {
@@ -633,11 +636,11 @@ namespace NessusFilter
             if (oldTxt.Contains("(") && oldTxt.EndsWith(" lines)"))
             {
                 int pos = oldTxt.LastIndexOf("(");
-                Text = Text.Replace(Text.Substring(pos), "(" + totalLines.ToString() + " lines)");
+                Text = oldTxt.Replace(oldTxt.Substring(pos), "(" + totalLines.ToString() + " lines)") + marker;
             }
             else
             {
-                Text = Text + " (" + totalLines.ToString() + " lines)";
+                Text = oldTxt + " (" + totalLines.ToString() + " lines)" + marker;
             }
 
         }
@@ -809,15 +812,16 @@ namespace NessusFilter
                 if (File.Exists(filePath))
                 {
                     // Missing files and read errors leave the text and the current file name
-                    // unchanged.
+                    // unchanged; a read error is shown in the status bar.
+                    string fileText = File.ReadAllText(filePath);
                     TextView_txbox.Text = "";
-                    TextView_txbox.Text = File.ReadAllText(filePath);
+                    TextView_txbox.Text = fileText;
                     currentFileNameSaved = filePath;
                 }
             }
-            catch (Exception)
+            catch (Exception er)
             {
-
+                toolStripStatusLabel_textviewMessages.Text = er.Message.ToString();
             }
         }
 
@@ -988,7 +992,7 @@ namespace NessusFilter
         /// <summary>
         /// Calls every public Encoder method whose name starts with the given prefix on the same
         /// input. Non-empty results are joined one per line. On any exception it logs and returns
-        /// null.
+        /// an empty string.
         /// </summary>
         private String doAllEncoding(string stringToEncode, string typeOfMemberToCall)
         {
@@ -1023,7 +1027,7 @@ namespace NessusFilter
             catch (Exception ex)
             {
                 Console.WriteLine(ex.ToString());
-                return null;
+                return "";
             }
         }
 

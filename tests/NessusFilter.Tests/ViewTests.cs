@@ -58,6 +58,7 @@ namespace NessusFilter.Tests
         [InlineData("md5sumToolStripMenuItem_Click", "abc", "abc\n----------------------------\n900150983cd24fb0d6963f7d28e17f72")]
         [InlineData("base64DecodeToolStripMenuItem_Click", "aGk=", "aGk=\n----------------------------\nhi")]
         [InlineData("cRC32ToolStripMenuItem_Click", "123456789", "123456789\n----------------------------\ncbf43926\n")]
+        [InlineData("userPluginToolStripMenuItem_Click", "- data  - ok\n- users  - ok", "http://- data \nhttp://- users  - ok\n")]
         public void TextView_TextOperations(string handler, string text, string expected)
         {
             using (Session s = new Session())
@@ -114,6 +115,36 @@ namespace NessusFilter.Tests
 
                 Assert.Equal("first", File.ReadAllText(first));
                 Assert.Equal("old\nnew", File.ReadAllText(opened));
+            }
+        }
+
+        [Fact]
+        public void TextView_OpenAFileThatCannotBeRead_KeepsTheTextAndShowsTheError()
+        {
+            string path = TS.Write(TS.TempDir(), "locked.txt", "new");
+            using (Session s = new Session())
+            using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                TextView view = NewView(s, "kept");
+                view.openFileInTextView(path);
+                Assert.Equal("kept", TS.Text(view));
+                Assert.Contains("locked.txt", view.statusBarText);
+            }
+        }
+
+        [Fact]
+        public void TextView_LineCountInTitle_TypingKeepsOneCountThenClosingAsksToSave()
+        {
+            using (Session s = new Session())
+            {
+                TextView view = NewView(s, "a");
+                view.SetShowNumberOfLinesInTitle(true);
+                Box(view).AppendText("\nb");
+                Box(view).AppendText("\nc");
+                Assert.Equal("Text View (3 lines)*", view.Text);
+                s.MessageAnswer = "No";
+                view.Close();
+                Assert.Equal(new[] { "File changed. Do you want to save the file before closing ?" }, s.TakeMessages());
             }
         }
 
