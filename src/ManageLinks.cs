@@ -271,12 +271,12 @@ namespace NessusFilter
                             ip = ip.Remove(ip.IndexOf(":"));
                             if (withoutIP.Length > withoutIP.LastIndexOf(":"))
                             {
-                                port = withoutIP.Substring(withoutIP.LastIndexOf(":") + 1);
+                                port = withoutIP.Substring(withoutIP.IndexOf(":") + 1);
                             }
                             if (port.Contains("/"))
                             {
-                                pathOfLink = port.Substring(port.LastIndexOf("/"));
-                                port = port.Remove(port.LastIndexOf("/"));
+                                pathOfLink = port.Substring(port.IndexOf("/"));
+                                port = port.Remove(port.IndexOf("/"));
                             }
                         }                    
                         string conf_schemaOfProgramToExecute = dRow["LinkProgramToExecSchema"].ToString();

@@ -112,10 +112,9 @@ namespace NessusFilter
             int returnValue = 0;
             foreach(string item in openedShares.Distinct())
             {
-                // returnValue is overwritten on each iteration, so only the result of the last
-                // matching cancellation decides whether to go on.
+                // Any failed cancellation among the matching sessions stops the reconnection.
                 if (item == ip || item.StartsWith(ip + "\\")) {
-                    returnValue = DeleteSMBConnection(item);
+                    returnValue += DeleteSMBConnection(item);
                 }
             }
             if (returnValue > 0)

@@ -45,9 +45,13 @@ namespace NessusFilter.Tests
             WithConfig("config.np", "[section]\nLink Type = probe\nProgram to execute when link clicked = touch " + dir + "/%ip%_%port%_%link%\n", () =>
             {
                 Assert.Equal(0, new ManageLinks().LinkClicked("probe://10.0.0.5:8080/admin", null, null, false, false));
+                // A path of several segments: %port% is the digits only, %link% the whole path.
+                Directory.CreateDirectory(Path.Combine(dir, "10.0.0.5_8080_web", "a"));
+                Assert.Equal(0, new ManageLinks().LinkClicked("probe://10.0.0.5:8080/web/a/b", null, null, false, false));
             });
             string touched = Path.Combine(dir, "10.0.0.5_8080_admin");
             TS.WaitFor(() => File.Exists(touched));
+            TS.WaitFor(() => File.Exists(Path.Combine(dir, "10.0.0.5_8080_web", "a", "b")));
         }
 
         [Fact]
